@@ -1,0 +1,111 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Same ring level as DyeDot0, but with 5 switches and 5 hints.
+/// </summary>
+public class DyeDot1 : LevelBase
+{
+	private DyeDotScript dds;
+	private int[] whites;
+	private int[] blacks;
+	const int totalSwitchCounts = 5;
+
+	int curSwitchCounts;
+	public override void prepareLevel(){
+		base.prepareLevel();
+
+		setOff(0);
+		setOff(1);
+		setOff(2);
+
+		dds = dynamicContent.GetComponent<DyeDotScript>();
+		dds.init_ring();
+		dds.init_hints(5);
+		dds.setTotalSwitch(totalSwitchCounts);
+
+		//init ring stuff
+		whites = new int[]{1,1,1,0,1,1,1,1,1,1,1,1};
+		// The values here include 0 as well as 1 and 2; there is one entry per ring unit, twelve
+		// in all.
+		blacks = new int[]{1,1,1,2,1,1,1,1,2,1,1,0};
+		dds.init_setup(blacks, whites);
+
+		dds.cursorF0 = 0;
+		curSwitchCounts = 0;
+		activeBtn = -1;
+		dds.list_ringUnits[0].setSel(true, true);
+	}
+
+
+	int activeBtn = -1;
+	public override void onButtonUp(int indF0){
+		base.onButtonUp(indF0);
+		AtmicAction a = new AtmicAction();
+        a.indF0 = indF0;
+        PushAction(a);
+	}
+
+	protected override void ExecuteAction(AtmicAction act){
+		int indF0 = act.indF0;
+		
+		// The state is saved before move, so an undo can put back everything that move changes.
+		act.selectedInd = dds.swich_lastType;
+		act.intSp1 = dds.switch_used;
+		act.intSp2 = dds.cursorF0;
+		int[] w,b;
+		dds.get_dotValue(out w, out b);
+		
+        act.ints.AddRange(w);
+        act.intsB.AddRange(b);
+
+        act.intsC.AddRange(dds.GetHintUnits());
+
+		dds.move(indF0);
+
+
+		setSq(0, false);
+		setSq(1, false);
+		setSq(2, false);
+		// The lit square shows which switch type was used last.
+		setSq(dds.swich_lastType, true);
+
+		if(dds.checkValues()){
+			SetLevelComplete();
+		}
+	}
+
+	protected override void UnexecuteAction(AtmicAction act){
+		int indF0 = act.indF0;
+
+		
+		dds.swich_lastType = act.selectedInd;
+		dds.switch_used = act.intSp1;
+
+		// Dot values come back in whites-then-blacks order, the same order get_dotValue filled
+		// them.
+		dds.set_setup(act.ints.ToArray(), act.intsB.ToArray());
+
+		dds.SetHintUnits(act.intsC.ToArray());
+
+		setSq(0, false);
+		setSq(1, false);
+		setSq(2, false);
+		// After an undo that reaches the start, the type can be negative, and then no square is
+		// lit.
+		if(dds.swich_lastType >= 0){
+			setSq(dds.swich_lastType, true);
+		}
+
+		// The old cursor is unhighlighted first, so two units are never selected at the same time.
+		if(dds.cursorF0 >= 0){
+			dds.list_ringUnits[dds.cursorF0].setSel(false, true);
+		}
+
+		dds.cursorF0 = act.intSp2;
+
+		if(dds.cursorF0 >= 0){
+			dds.list_ringUnits[dds.cursorF0].setSel(true, true);
+		}
+	}
+}

@@ -1,0 +1,56 @@
+public class NumSqRingLevel2 : LevelBase
+{
+    NumSqRingContent ss;
+
+    public override void prepareLevel()
+    {
+        base.prepareLevel();
+        setOffAll();
+
+        ss = dynamicContent.GetComponent<NumSqRingContent>();
+
+
+        ss.Init(2, 3);
+        ss.SetUpHint(1);
+        // Six values to fill the 2 by 3 grid given to Init.
+        ss.SetUpData(new int[] { 2, 6, 1, 4, 5, 3 });
+        // The result is ignored here, so a solved start only completes after a move.
+        ss.Check();
+    }
+
+    public override void onButtonUp(int indF0)
+    {
+        base.onButtonUp(indF0);
+        AtmicAction AA = new AtmicAction();
+        AA.indF0 = indF0;
+        PushAction(AA);
+    }
+
+    protected override void ExecuteAction(AtmicAction act)
+    {
+
+        // Buttons 0 and 2 turn the ring opposite ways; other indices change nothing but still run
+        // the check.
+        switch (act.indF0)
+        {
+            case 0:
+                ss.RingLoop(true);
+                break;
+
+            case 1:
+                ss.MoveAllUp();
+                break;
+
+            case 2:
+                ss.RingLoop(false);
+                break;
+        }
+
+        // This undoes the setOffAll from prepareLevel.
+        if (ss.Check())
+        {
+            setOnAll();
+            checkLevelComplete();
+        }
+    }
+}

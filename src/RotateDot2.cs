@@ -1,0 +1,91 @@
+using UnityEngine;
+
+public class RotateDot2 : LevelBase
+{
+    RotateDotScript ps;
+
+    public override void prepareLevel()
+    {
+        base.prepareLevel();
+
+        setOffAll();
+
+        ps = dynamicContent.GetComponent<RotateDotScript>();
+        ps.init();
+
+        ps.setInitPos(0,0);
+
+        ps.addGoal(0,-1);
+        ps.addGoal(-1,2);
+        ps.addGoal(-1,-2);
+
+        // This level has a fourth goal, one more than the three dots.
+        ps.addGoal(2,1);
+
+        ps.addDot(0,0);
+        ps.addDot(1,0);
+        ps.addDot(-1,0);
+
+        for (int x = -3;x <= 3;x++)
+        {
+            for (int y = -3;y <= 3;y++)
+            {
+                ps.addTinyDot(x,y);
+            }
+        }
+
+        // A single pointer is added in this level.
+        ps.addPointer(0,2,2);
+
+        ps.setCursorIndex(0);
+    }
+
+    private void Update()
+    {
+        if (LevelManager.self.curLevelBase != this)
+        {
+            return;
+        }
+
+        // Once the level is done, skip any further completion checks.
+        if (levelCompleted)
+        {
+            return;
+        }
+
+        if (ps.allDone)
+        {
+            setOn(0);
+            setOn(1);
+            setOn(2);
+            checkLevelComplete();
+        }
+    }
+
+    public override void onButtonUp(int indF0)
+    {
+        base.onButtonUp(indF0);
+
+        AtmicAction act = new AtmicAction();
+        act.indF0 = indF0;
+
+        PushAction(act);
+
+        // Buttons 0 and 2 change the centre dot in opposite directions, and button 1 turns the
+        // cursor.
+        if (indF0 == 0)
+        {
+            ps.switchCenter(false);
+        }
+
+        if (indF0 == 1)
+        {
+            ps.rotateCursor(true);
+        }
+
+        if (indF0 == 2)
+        {
+            ps.switchCenter(true);            
+        }
+    }
+}

@@ -1,0 +1,87 @@
+using DG.Tweening;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class Slides1 : LevelBase
+{
+    SlideScript ss;
+    public override void prepareLevel()
+    {
+        base.prepareLevel();
+        setOffAll();
+
+        ss = dynamicContent.GetComponent<SlideScript>();
+        ss.Init(7);
+        ss.AddSign(-1);
+        ss.AddSign(1);
+        ss.UpdateAllPos();
+
+        ss.SetValue(false, 1, true);
+        ss.SetValue(false, 2, true);
+        ss.SetValue(false, 4, true);
+        ss.SetValue(true, 2, true);
+        ss.SetValue(true, 3, true);
+        ss.SetValue(true, 5, true);
+        ss.SetValue(true, 4, true);
+
+    }
+
+    public override void onButtonUp(int indF0)
+    {
+        base.onButtonUp(indF0);
+        AtmicAction act = new AtmicAction();
+        act.indF0 = indF0;
+        PushAction(act);
+    }
+
+    protected override void ExecuteAction(AtmicAction act)
+    {
+        int indF0 = act.indF0;
+
+        // Copy both rows before the move runs; undo writes these copies back, so taking them after
+        // Roll or Swap would restore the already changed state.
+        act.bools.AddRange(ss.values_L);
+        act.boolsB.AddRange(ss.values_R);
+
+        // Buttons 0 and 2 roll in opposite directions and button 1 swaps at 2; any other index
+        // changes nothing but still leaves an undo step.
+        switch (indF0)
+        {
+
+            case 0 :
+                ss.Roll(true);
+                break;
+
+            case 1 :
+                ss.Swap(2);
+                break;
+
+            case 2 :
+                ss.Roll(false);
+                break;
+
+            default :break;
+        }
+         
+        if (ss.isAllRight())
+            SetLevelComplete();
+
+    }
+
+    /// <summary>
+    /// 回退這一步
+    /// </summary>
+    /// <param name="act"></param>
+    protected override void UnexecuteAction(AtmicAction act)
+    {
+        //将刚才含义的act数据 还原到 script 内
+        for (int i=0; i < act.bools.Count; i++)
+        {
+            ss.SetValue(true, i, act.bools[i]);
+        }
+        for (int i = 0; i < act.boolsB.Count; i++)
+        {
+            ss.SetValue(false, i, act.boolsB[i]);
+        }
+    }
+}

@@ -1,0 +1,90 @@
+using DG.Tweening;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class Slides3 : LevelBase
+{
+    SlideScript ss;
+    public override void prepareLevel()
+    {
+        base.prepareLevel();
+        setOffAll();
+
+        ss = dynamicContent.GetComponent<SlideScript>();
+        ss.Init(7);
+        ss.AddSign(-2);
+        ss.AddSign(-1);
+        ss.AddSign(0);
+        ss.AddSign(1);
+        ss.AddSign(2);
+        ss.UpdateAllPos();
+
+        ss.SetValue(false, 1, true);
+        ss.SetValue(false, 2, true);
+        ss.SetValue(false, 4, true);
+        ss.SetValue(true, 0, true);
+        ss.SetValue(true, 1, true);
+        ss.SetValue(true, 5, true);
+        ss.SetValue(true, 4, true);
+
+    }
+
+    public override void onButtonUp(int indF0)
+    {
+        base.onButtonUp(indF0);
+        AtmicAction act = new AtmicAction();
+        act.indF0 = indF0;
+        PushAction(act);
+    }
+
+    protected override void ExecuteAction(AtmicAction act)
+    {
+        int indF0 = act.indF0;
+
+        // Take both rows before the move; undo restores exactly these copies, so capturing them
+        // after Roll or Swap would make the undo a no-op.
+        act.bools.AddRange(ss.values_L);
+        act.boolsB.AddRange(ss.values_R);
+
+        // Buttons 0 and 2 roll opposite ways and button 1 swaps at 5 in this level; other indices
+        // change nothing yet still leave an undo step.
+        switch (indF0)
+        {
+
+            case 0:
+                ss.Roll(true);
+                break;
+
+            case 1:
+                ss.Swap(5);
+                break;
+
+            case 2:
+                ss.Roll(false);
+                break;
+
+            default: break;
+        }
+
+        if (ss.isAllRight())
+            SetLevelComplete();
+
+    }
+
+    /// <summary>
+    /// 回退這一步
+    /// </summary>
+    /// <param name="act"></param>
+    protected override void UnexecuteAction(AtmicAction act)
+    {
+        //将刚才含义的act数据 还原到 script 内
+        for (int i = 0; i < act.bools.Count; i++)
+        {
+            ss.SetValue(true, i, act.bools[i]);
+        }
+        for (int i = 0; i < act.boolsB.Count; i++)
+        {
+            ss.SetValue(false, i, act.boolsB[i]);
+        }
+    }
+}

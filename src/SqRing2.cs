@@ -1,0 +1,117 @@
+using System.Collections.Generic;
+using UnityEngine;
+using DG.Tweening;
+
+public class SqRing2 : LevelBase
+{
+    SqRingScript ss;
+
+    public Sprite theSp;
+
+    public override void prepareLevel()
+    {
+
+
+        base.prepareLevel();
+        setOffAll();
+
+        ss = dynamicContent.GetComponent<SqRingScript>();
+        ss.Init(5);
+
+        ss.SetValue(0, 1);
+        ss.SetValue(1, 1);
+        ss.SetValue(4, 1);
+        ss.SetValue(6, 1);
+        ss.SetValue(11, 1);
+
+
+        ss.SetValue(2, 2);
+        ss.SetValue(5, 2);
+        ss.SetValue(9, 2);
+        ss.SetValue(14, 2);
+        ss.SetValue(15, 2);
+
+        ss.SetValue(3, 3);
+        ss.SetValue(7, 3);
+        ss.SetValue(10, 3);
+        ss.SetValue(12, 3);
+        ss.SetValue(13, 3);
+
+        ss.UpdateRings();
+        ss.CreateLines_B();
+
+    }
+
+    // Update is called once per frame
+    public new void Update()
+    {
+        if (levelCompleted) return;
+
+        // While levelDone holds and levelCompleted is unset, this runs every frame: controls go
+        // back on and the base check decides completion.
+        if (ss.levelDone)
+        {
+            setOnAll();
+            checkLevelComplete();
+        }
+    }
+
+    public override void onButtonUp(int indF0)
+    {
+        base.onButtonUp(indF0);
+        AtmicAction act = new AtmicAction();
+        act.indF0 = indF0;
+        PushAction(act);
+    }
+
+    protected override void ExecuteAction(AtmicAction act)
+    {
+        int indF0 = act.indF0;
+
+        // Every cell value is copied before the move; undo writes each back by index through
+        // SetValue.
+        act.ints.AddRange(ss.values);
+
+        // Buttons 0 and 2 each swap three pairs, (1,11),(2,10),(3,9) and (5,15),(6,14),(7,13);
+        // button 1 rolls. check follows each move so Update can read levelDone.
+        switch (indF0)
+        {
+            case 0:
+                ss.Swap(1, 11);
+                ss.Swap(2, 10);
+                ss.Swap(3, 9);
+                ss.check();
+                break;
+
+            case 1:
+                ss.Roll();
+                ss.check();
+                break;
+
+            case 2:
+                ss.Swap(5, 15);
+                ss.Swap(6, 14);
+                ss.Swap(7, 13);
+                ss.check();
+                break;
+
+            default: break;
+        }
+
+    }
+
+    /// <summary>
+    /// 回退這一步
+    /// </summary>
+    /// <param name="act"></param>
+    protected override void UnexecuteAction(AtmicAction act)
+    {
+        int type = act.indF0;
+
+        //将刚才含义的act数据 还原到 script 内
+        for (int i = 0; i < act.ints.Count; i++)
+        {
+            ss.SetValue(i, act.ints[i]);
+        }
+    }
+}
