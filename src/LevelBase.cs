@@ -1,0 +1,215 @@
+using System.Collections.Generic;
+using UnityEngine;
+using DG.Tweening;
+
+/// <summary>
+/// Base of every level: the three button lights, steps with undo, and the dynamic content made
+/// afresh from tp_dynamicContent on each prepareLevel.
+/// </summary>
+public class LevelBase : MonoBehaviour
+{
+    public GameObject tp_dynamicContent;
+    [HideInInspector]
+    public GameObject dynamicContent;
+
+    public int steps_star;
+    public string cur_solution;
+    public Sprite levelGroupIcon;
+    public bool beta;
+
+    [HideInInspector]
+    public int steps_used;
+    [HideInInspector]
+    public bool levelCompleted;
+    [HideInInspector]
+    public bool[] btnDown = new bool[3];
+
+    [HideInInspector]
+    public bool[] lights = new bool[3];
+    List<AtmicAction> actions = new List<AtmicAction>();
+
+    /// <summary>
+    /// Runs behind the cover: resets steps and lights state and clones the content template.
+    /// </summary>
+    public virtual void prepareLevel()
+    {
+        levelCompleted = false;
+        steps_used = 0;
+        actions.Clear();
+        btnDown = new bool[3];
+
+        if (tp_dynamicContent != null)
+        {
+            dynamicContent = Instantiate(tp_dynamicContent, transform);
+            dynamicContent.SetActive(true);
+        }
+        setBG(LevelManager.self.uiStuff.genRandomBgColor(), 1f);
+    }
+
+    public virtual void startLevel()
+    {
+    }
+
+    /// <summary>
+    /// Removes the content clone and leaves the buttons blank for the next level.
+    /// </summary>
+    public virtual void cleanUp()
+    {
+        if (dynamicContent != null)
+            Destroy(dynamicContent);
+        dynamicContent = null;
+        for (int i = 0; i < 3; i++)
+        {
+            LevelManager.self.btns[i].SetPattern(null);
+            LevelManager.self.btns[i].SetSq(false);
+        }
+        gameObject.SetActive(false);
+    }
+
+    public virtual void onButtonDown(int indF0)
+    {
+        btnDown[indF0] = true;
+    }
+
+    public virtual void onButtonUp(int indF0)
+    {
+        btnDown[indF0] = false;
+    }
+
+    public void setOn(int indF0)
+    {
+        if (!lights[indF0])
+            LevelManager.self.btns[indF0].JumpALittle();
+        lights[indF0] = true;
+        showLight(indF0);
+    }
+
+    public void setOff(int indF0)
+    {
+        lights[indF0] = false;
+        showLight(indF0);
+    }
+
+    public void flip(int indF0)
+    {
+        if (lights[indF0]) setOff(indF0);
+        else setOn(indF0);
+    }
+
+    public void setOnAll()
+    {
+        for (int i = 0; i < 3; i++) setOn(i);
+    }
+
+    public void setOffAll()
+    {
+        for (int i = 0; i < 3; i++) setOff(i);
+    }
+
+    void showLight(int indF0)
+    {
+        LevelManager.self.btns[indF0].sr_bg.color = lights[indF0] ? Color.white : new Color(1, 1, 1, 0.4f);
+    }
+
+    public void setSq(int indF0, bool value)
+    {
+        LevelManager.self.btns[indF0].SetSq(value);
+    }
+
+    public void setBG(Color color, float time)
+    {
+        Camera.main.DOColor(color, time);
+    }
+
+    public void showRestartHint()
+    {
+        LevelManager.self.uiStuff.showBtnRestartHint();
+    }
+
+    public void checkLevelComplete()
+    {
+        if (lights[0] && lights[1] && lights[2])
+            SetLevelComplete();
+    }
+
+    /// <summary>
+    /// Marks the level done once, lights all three buttons and hands over to the win flow.
+    /// </summary>
+    public void SetLevelComplete()
+    {
+        if (levelCompleted) return;
+        levelCompleted = true;
+        setOnAll();
+        for (int i = 0; i < 3; i++)
+            LevelManager.self.btns[i].Celebrate(i * 0.1f);
+        LevelManager.self.levelComplete();
+    }
+
+    public void JustCompleteLevel()
+    {
+        SetLevelComplete();
+    }
+
+    public void PushAction(AtmicAction act)
+    {
+        ExecuteAction(act);
+        actions.Add(act);
+        steps_used++;
+        LevelManager.self.uiStuff.UpdateGameSteps();
+    }
+
+    public void Undo()
+    {
+        if (actions.Count == 0) return;
+        var act = actions[actions.Count - 1];
+        actions.RemoveAt(actions.Count - 1);
+        UnexecuteAction(act);
+        steps_used--;
+        LevelManager.self.uiStuff.UpdateGameSteps();
+    }
+
+    protected virtual void ExecuteAction(AtmicAction act)
+    {
+    }
+
+    protected virtual void UnexecuteAction(AtmicAction act)
+    {
+    }
+
+    public virtual void AutoSolveReset()
+    {
+    }
+
+    public virtual void AutoSolveInput(int indF0)
+    {
+    }
+
+    public virtual bool AutoSolveCheck()
+    {
+        return false;
+    }
+
+    /// <summary>
+    /// Tries every press sequence, shortest first, from AutoSolveReset; gives the first one that
+    /// passes AutoSolveCheck, or null when none up to maxSteps does.
+    /// </summary>
+    public string AutoSolve(int maxSteps)
+    {
+        for (int len = 1; len <= maxSteps; len++)
+        {
+            int[] seq = new int[len];
+            while (true)
+            {
+                AutoSolveReset();
+                for (int i = 0; i < len; i++) AutoSolveInput(seq[i]);
+                if (AutoSolveCheck()) return string.Concat(seq);
+
+                int k = len - 1;
+                while (k >= 0 && seq[k] == 2) seq[k--] = 0;
+                if (k < 0) break;
+                seq[k]++;
+            }
+        }
+        return null;
+    }
+}
