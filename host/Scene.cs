@@ -165,12 +165,23 @@ public static partial class Scene
         // DotTower
 
         // NumFlow
+        Level<NumFlow0>("000000000000000011111111122222222222222222222", NumFlowContent());
+        Level<NumFlow1>("000000000001111112222222", NumFlowContent());
+        Level<NumFlow2>("00000001111122112", NumFlowContent());
 
         // NumZero
+        Level<NumZero0>("00011112", ThreeNumContent());
+        Level<NumZero1>("00000222122", ThreeNumContent());
+        Level<NumZero2>("00100100", ThreeNumContent());
 
         // SumUp
+        Level<SumUp0>("0112", BigNumContent());
+        Level<SumUp1>("00000112", BigNumContent());
+        Level<SumUp2>("01200", BigNumContent());
 
         // NumSqRing
+        Level<NumSqRingLevel2>("21210", NumSqContent());
+        Level<NumSqRingLevel3>("0012100", NumSqContent());
 
         // RotateDot
 

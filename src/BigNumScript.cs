@@ -41,7 +41,7 @@ public class BigNumScript : MonoBehaviour {
     /// </summary>
     public void setBigNum(int num) {
         tm_big.text = "" + num;
-        tr_bar.DOScaleY(Mathf.Clamp01((float)num / bigMax), 0.3f);
+        tr_bar.DOScaleY(Mathf.Max(0, (float)num / bigMax), 0.3f);
     }
 
     public void shake(int ind) {

@@ -1,4 +1,3 @@
-using System.Collections;
 using UnityEngine;
 using DG.Tweening;
 
@@ -46,7 +45,6 @@ public class NumFlowScript : MonoBehaviour {
         pivot.transform.localPosition = from;
         var go = Instantiate(tp_link, pivot.transform);
         go.SetActive(true);
-        go.transform.localPosition = Vector3.zero;
         var line = go.GetComponent<LineRenderer>();
         line.useWorldSpace = false;
         line.positionCount = 2;
@@ -66,15 +64,10 @@ public class NumFlowScript : MonoBehaviour {
         go.SetActive(true);
         go.transform.position = from.transform.position;
         go.GetComponent<SpriteRenderer>().color = colrs[colorInd];
-        go.transform.DOMove(to.transform.position, FLOW_TIME).SetEase(Ease.InOutQuad);
-        StartCoroutine(arrive(go, to));
-    }
-
-    IEnumerator arrive(GameObject dot, GameObject to) {
-        yield return new WaitForSeconds(FLOW_TIME);
-        Destroy(dot);
-        to.transform.DOKill();
-        to.transform.localScale = Vector3.one;
-        to.transform.DOShakeScale(0.3f, 0.3f);
+        go.transform.DOMove(to.transform.position, FLOW_TIME).OnComplete(() => {
+            Destroy(go);
+            to.transform.DOKill(true);
+            to.transform.DOShakeScale(0.3f, 0.3f);
+        });
     }
 }

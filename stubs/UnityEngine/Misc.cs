@@ -99,6 +99,8 @@ namespace UnityEngine
     public class LineRenderer : Renderer
     {
         Vector3[] points = new Vector3[0];
+        public Color startColor = Color.white, endColor = Color.white;
+        public bool useWorldSpace = true;
         public int positionCount
         {
             get { return points.Length; }
