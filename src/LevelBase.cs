@@ -150,12 +150,15 @@ public class LevelBase : MonoBehaviour
         SetLevelComplete();
     }
 
+    /// <summary>
+    /// The step counts before the action runs, so a winning press is in the saved steps.
+    /// </summary>
     public void PushAction(AtmicAction act)
     {
-        ExecuteAction(act);
         actions.Add(act);
         steps_used++;
         LevelManager.self.uiStuff.UpdateGameSteps();
+        ExecuteAction(act);
     }
 
     public void Undo()

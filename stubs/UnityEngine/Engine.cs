@@ -33,7 +33,7 @@ namespace UnityEngine
                 foreach (var co in coroutines.ToArray())
                 {
                     if (co.done) continue;
-                    if (!co.owner.gameObject.activeInHierarchy) co.done = true;
+                    if (co.owner.destroyed || !co.owner.gameObject.activeInHierarchy) co.done = true;
                     else if (co.Ready) co.Step();
                 }
                 coroutines.RemoveAll(c => c.done);

@@ -100,7 +100,7 @@ namespace UnityEngine
             for (var t = s.GetType(); Array.IndexOf(stop, t) < 0; t = t.BaseType)
                 foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                     f.SetValue(d, CopyValue(f.GetValue(s), map, true));
-            if (s is Behaviour b) ((Behaviour)d).en = b.en;
+            if (s is Behaviour b) ((Behaviour)d).enabled = b.enabled;
         }
 
         static object CopyValue(object v, Dictionary<object, object> map, bool deep)
@@ -110,7 +110,8 @@ namespace UnityEngine
             if (v is Array a)
             {
                 var c = (Array)a.Clone();
-                for (int i = 0; i < c.Length; i++) c.SetValue(CopyValue(c.GetValue(i), map, false), i);
+                if (c.Rank == 1 && !c.GetType().GetElementType().IsValueType)
+                    for (int i = 0; i < c.Length; i++) c.SetValue(CopyValue(c.GetValue(i), map, false), i);
                 return c;
             }
             if (v is IList l && v.GetType().IsGenericType && v.GetType().GetGenericTypeDefinition() == typeof(List<>))
@@ -193,13 +194,8 @@ namespace UnityEngine
 
     public class Behaviour : Component
     {
-        internal bool en = true;
-        public bool enabled
-        {
-            get { return en; }
-            set { if (en == value) return; en = value; Engine.Refresh(gameObject); }
-        }
-        public bool isActiveAndEnabled { get { return en && !destroyed && gameObject.activeInHierarchy; } }
+        public bool enabled = true;
+        public bool isActiveAndEnabled { get { return enabled && !destroyed && gameObject.activeInHierarchy; } }
     }
 
     public class MonoBehaviour : Behaviour
