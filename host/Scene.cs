@@ -139,6 +139,14 @@ public static partial class Scene
         Level<BGDye1>("", Obj("pad").AddComponent<SpriteRenderer>().gameObject).gameObject.AddComponent<ButtonIconHelper>().icons = Sps(4);
 
         // Rotate
+        Level<Rotate0>("000000001112", PlanetContent());
+        Level<Rotate1>("00000001111122", PlanetContent());
+        Level<Rotate2>("200000010", PlanetContent()).gameObject.AddComponent<ButtonIconHelper>().icons = Sps(2);
+        Level<RotateClickRight>("02", PlanetContent());
+        Level<RotateDirSwitch0>("01", PlanetContent());
+        Level<RotateDelay0>("12", PlanetContent());
+        Level<RotateDelay2>("12", PlanetContent());
+        Level<RotateDelay3>("20", PlanetContent());
 
         Level<Spiral1>("", SpiralContent());
         Level<Spiral2>("", SpiralContent());

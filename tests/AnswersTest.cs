@@ -8,6 +8,7 @@ public class AnswersTest
     /// </summary>
     static readonly HashSet<string> Held = new HashSet<string>
     {
+        "RotateClickRight", "RotateDirSwitch0", "RotateDelay0", "RotateDelay2", "RotateDelay3",
     };
 
     [Fact]

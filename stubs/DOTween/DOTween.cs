@@ -8,6 +8,8 @@ namespace DG.Tweening
 {
     public enum Ease { Linear, InSine, OutQuad, OutBounce, OutElastic }
 
+    public enum RotateMode { Fast, FastBeyond360 }
+
     public delegate void TweenCallback();
 
     public class Tween
@@ -171,10 +173,11 @@ namespace DG.Tweening
                 (s, e) => s + Turn(s, endValue) * e, s => endValue);
         }
 
-        public static Tweener DOLocalRotate(this Transform target, Vector3 endValue, float duration)
+        // FastBeyond360 turns all the way from the start angles to endValue, past a full turn if asked.
+        public static Tweener DOLocalRotate(this Transform target, Vector3 endValue, float duration, RotateMode mode = RotateMode.Fast)
         {
             return DOTween.Make(target, () => target.localRotation.eulerAngles, v => target.localRotation = Quaternion.Euler(v), duration,
-                (s, e) => s + Turn(s, endValue) * e, s => endValue);
+                (s, e) => s + (mode == RotateMode.Fast ? Turn(s, endValue) : endValue - s) * e, s => endValue);
         }
 
         static Vector3 Turn(Vector3 a, Vector3 b)
