@@ -5,13 +5,13 @@ using UnityEngine;
 /// </summary>
 public class FiveDots2 : LevelBase
 {
-	FiveDotScript simpleDot;
+	SimpleDot simpleDot;
 	public override void prepareLevel(){
 		
 		base.prepareLevel();
 		setOffAll();
 
-		simpleDot = dynamicContent.GetComponent<FiveDotScript>();
+		simpleDot = dynamicContent.GetComponent<SimpleDot>();
 		simpleDot.setUp(5);
 
 		simpleDot.SetSquare(2);

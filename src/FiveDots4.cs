@@ -7,13 +7,13 @@ using UnityEngine;
 public class FiveDots4 : LevelBase
 {
 	bool tpValue;
-	FiveDotScript simpleDot;
+	SimpleDot simpleDot;
 	public override void prepareLevel(){
 		
 		base.prepareLevel();
 		setOffAll();
 
-		simpleDot = dynamicContent.GetComponent<FiveDotScript>();
+		simpleDot = dynamicContent.GetComponent<SimpleDot>();
 		simpleDot.setUp(5);
 
 		simpleDot.SetSquare(2);

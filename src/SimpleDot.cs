@@ -45,7 +45,7 @@ public class SimpleDot : MonoBehaviour
     /// <summary>
     /// The hint flag forces the animation to replay even when the value is unchanged.
     /// </summary>
-    public void SetDotWithHint(int indF0, bool value)
+    public void SetDotWithHint(int indF0, bool value = true)
     {
         dots[indF0].SetState(value, true,true);
     }

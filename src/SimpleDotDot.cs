@@ -10,7 +10,7 @@ public class SimpleDotDot : MonoBehaviour
     [HideInInspector]
     public bool value;
 
-    public void SetState(bool value_, bool useAnimation,bool hint = false)
+    public void SetState(bool value_, bool useAnimation = true,bool hint = false)
     {
         // Setting a dot to its current value is a no-op unless hint is set.
         if (!hint && value_ == value ) return;
