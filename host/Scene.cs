@@ -131,10 +131,20 @@ public static partial class Scene
         Level<SimpleDot0>("012", SimpleDotContent());
 
         // FiveDots
+        Level<FiveDots1>("021", SimpleDotContent());
+        Level<FiveDots2>("101010101", SimpleDotContent());
+        Level<FiveDots3>("12021", SimpleDotContent());
+        Level<FiveDots4>("100101", SimpleDotContent());
 
         // NineDots
+        Level<NineDots1>("21212", NineDotContent());
+        Level<NineDots2>("12102101", NineDotContent());
+        Level<NineDots3>("101012021201", NineDotContent());
 
         // SevenDots
+        Level<SevenDots0>("000221", SevenDotsContent());
+        Level<SevenDots1>("0010101010", SevenDotsContent());
+        Level<SevenDots2>("012121", SevenDotsContent());
 
         Level<BGDye1>("", Obj("pad").AddComponent<SpriteRenderer>().gameObject).gameObject.AddComponent<ButtonIconHelper>().icons = Sps(4);
 

@@ -81,7 +81,7 @@ public class DotsTests
 
         p.Load("SevenDots1");
         sd = Helper<SevenDotsScript>(p);
-        var wall = sd.transform.Cast<Transform>().First(t => t.name.StartsWith("tp_wall") && t.gameObject.activeSelf);
+        var wall = Enumerable.Range(0, sd.transform.childCount).Select(sd.transform.GetChild).First(t => t.name.StartsWith("tp_wall") && t.gameObject.activeSelf);
         p.Do("press 3");
         p.Do("press 3");
         p.Do("press 3");
