@@ -107,6 +107,8 @@ public static class Host
         for (int i = 0; i < 3; i++) s += lb.lights[i] ? "o" : ".";
         s += " | steps " + ui.txt_curstep.text + " star " + ui.txt_star.text;
         if (ui.group_best.gameObject.activeSelf) s += " best " + ui.txt_best.text;
+        var rps = lb.dynamicContent != null ? lb.dynamicContent.GetComponent<RPSScript>() : null;
+        if (rps != null && rps.readyForAnswer) s += " | hand " + rps.shownHand;
         if (lb.levelCompleted) s += " | complete";
         if (lm.panel_lock.gameObject.activeSelf) s += " | lock " + lm.panel_lock.txt_state.text;
         if (ui.panel_logo.gameObject.activeSelf) s += " | logo";

@@ -179,12 +179,18 @@ public static partial class Scene
         // RedBlock
 
         // ThreeDevice
+        Level<ThreeDevice0>("201", DeviceContent());
+        Level<ThreeDevice1>("000002111", DeviceContent());
+        Level<ThreeDevice2>("000021", DeviceContent());
 
         // Fez
+        Level<Fez0>("01", FezContent());
 
         // RPS
+        Level<RPS0>("00000", RPSContent());
 
         // Icons
+        Level<Icons0>("110011120002", IconContent());
 
         Level<TemplateLevel>("").beta = true;
 

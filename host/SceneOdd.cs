@@ -24,6 +24,8 @@ public static partial class Scene
     static GameObject FezContent()
     {
         var g = Obj("fez");
+        // Inactive while its fields are set, so Awake sees them as the inspector left them.
+        g.SetActive(false);
         var fs = g.AddComponent<FezScript>();
         fs.wheels = new List<Transform>();
         fs.blocks = new List<string> { "1100", "1000", "1000" };
@@ -44,11 +46,9 @@ public static partial class Scene
     {
         var g = Obj("rps");
         var rs = g.AddComponent<RPSScript>();
-        rs.mul_shown = Sr("shown", g.transform).gameObject.AddComponent<MulSp>();
-        rs.mul_shown.sps = Sps(6);
+        rs.mul_shown = Mul("shown", g.transform, 6).GetComponent<MulSp>();
         rs.mul_shown.transform.localPosition = new Vector2(0, 2);
-        rs.mul_player = Sr("player", g.transform).gameObject.AddComponent<MulSp>();
-        rs.mul_player.sps = Sps(3);
+        rs.mul_player = Mul("player", g.transform, 3).GetComponent<MulSp>();
         return g;
     }
 
@@ -63,9 +63,7 @@ public static partial class Scene
         ic.marks = new List<SpriteRenderer>();
         for (int i = 0; i < 3; i++)
         {
-            var m = Sr("part" + i, g.transform).gameObject.AddComponent<MulSp>();
-            m.sps = Sps(4);
-            ic.parts.Add(m);
+            ic.parts.Add(Mul("part" + i, g.transform, 4).GetComponent<MulSp>());
             var mk = Sr("mark" + i, g.transform);
             mk.transform.localPosition = new Vector2((i - 1) * 1.5f, 3);
             ic.marks.Add(mk);

@@ -52,7 +52,7 @@ public class DeviceBar : MonoBehaviour
     }
 
     /// <summary>
-    /// value swings smoothly from 0 up to 100 and back until stopCycling; it starts at 0.
+    /// value swings evenly from 0 up to 100 and back until stopCycling; it starts at 0.
     /// </summary>
     public void startCycling()
     {
@@ -73,7 +73,7 @@ public class DeviceBar : MonoBehaviour
         if (cycling)
         {
             cyclePassed += Time.deltaTime;
-            value = 50 - 50 * Mathf.Cos(cyclePassed / CYCLE_TIME * 2 * Mathf.PI);
+            value = 100 - Mathf.Abs(Mathf.Repeat(cyclePassed, CYCLE_TIME) * 200 / CYCLE_TIME - 100);
             renderValue();
         }
         if (autoMoving)
@@ -86,7 +86,7 @@ public class DeviceBar : MonoBehaviour
             }
             else
             {
-                value = Mathf.Lerp(autoFrom, autoTarget, autoPassed / autoTime);
+                value = autoFrom + (autoTarget - autoFrom) * autoPassed / autoTime;
             }
             renderValue();
             // The callback may start the next move at once.

@@ -61,7 +61,7 @@ public class RPSScript : MonoBehaviour
 
         mul_player.gameObject.SetActive(true);
         mul_player.setSprite(hand);
-        mul_player.GetComponent<SpriteRenderer>().color = res == RPSResult.Win ? Color.green : (res == RPSResult.Lose ? Color.red : Color.gray);
+        mul_player.GetComponent<SpriteRenderer>().color = res == RPSResult.Win ? new Color(0.4f, 1, 0.4f) : (res == RPSResult.Lose ? new Color(1, 0.4f, 0.4f) : new Color(0.6f, 0.6f, 0.6f));
         mul_player.transform.localPosition = new Vector2(0, -3);
         mul_player.transform.DOLocalMove(new Vector2(0, -1.5f), 0.2f);
 

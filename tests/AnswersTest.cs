@@ -8,6 +8,7 @@ public class AnswersTest
     /// </summary>
     static readonly HashSet<string> Held = new HashSet<string>
     {
+        "ThreeDevice0", "ThreeDevice1", "ThreeDevice2", "Fez0", "RPS0",
     };
 
     [Fact]
