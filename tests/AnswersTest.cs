@@ -8,6 +8,7 @@ public class AnswersTest
     /// </summary>
     static readonly HashSet<string> Held = new HashSet<string>
     {
+        "RotateClickRight", "RotateDirSwitch0", "RotateDelay0", "RotateDelay2", "RotateDelay3",
         "ThreeDevice0", "ThreeDevice1", "ThreeDevice2", "Fez0", "RPS0",
     };
 
