@@ -157,8 +157,15 @@ public static partial class Scene
         Level<ShortLine3>("", ShortLineContent());
 
         // Necklace
+        Level<Necklace1>("1221222121", NecklaceContent());
+        Level<Necklace2>("2212222222222", NecklaceContent());
+        Level<Necklace3>("10010001000101", NecklaceContent());
+        Level<Necklace4>("1012100121001012121", NecklaceContent());
 
         // Mirror
+        Level<Mirror0>("00101222221010122", MirrorContent<MirrorScript>(3));
+        Level<Mirror1>("000122121221", MirrorContent<MirrorScript>(3));
+        Level<Mirror2>("111112211", MirrorContent<MirrorScript>(3));
 
         // DyeDot
 
@@ -189,6 +196,7 @@ public static partial class Scene
         Level<TemplateLevel>("").beta = true;
 
         // ThankYou
+        Level<ThankYou>("22101010012122", MirrorContent<ThankYouScript>(9));
     }
 
     /// <summary>

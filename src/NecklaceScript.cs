@@ -51,8 +51,7 @@ public class NecklaceScript : MonoBehaviour
     /// </summary>
     Vector2 getPos(int ind)
     {
-        float a = (90 - ind * 360f / units.Length) * Mathf.Deg2Rad;
-        return new Vector2(Mathf.Cos(a), Mathf.Sin(a)) * RADIUS;
+        return Quaternion.Euler(0, 0, -ind * 360f / units.Length) * new Vector3(0, RADIUS, 0);
     }
 
     public void setUpDots(int count)
@@ -60,7 +59,6 @@ public class NecklaceScript : MonoBehaviour
         units = new Unit[count];
         cursor = 0;
         ringDeg = 0;
-        tr_ring.localRotation = Quaternion.Euler(0, 0, 0);
 
         for (int i = 0; i < count; i++)
         {
