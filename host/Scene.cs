@@ -146,7 +146,7 @@ public static partial class Scene
         Level<SevenDots1>("0010101010", SevenDotsContent());
         Level<SevenDots2>("012121", SevenDotsContent());
 
-        Level<BGDye1>("", Obj("pad").AddComponent<SpriteRenderer>().gameObject).gameObject.AddComponent<ButtonIconHelper>().icons = Sps(4);
+        Level<BGDye1>("0001112", Obj("pad").AddComponent<SpriteRenderer>().gameObject).gameObject.AddComponent<ButtonIconHelper>().icons = Sps(4);
 
         // Rotate
         Level<Rotate0>("000000001112", PlanetContent());
@@ -158,21 +158,21 @@ public static partial class Scene
         Level<RotateDelay2>("12", PlanetContent());
         Level<RotateDelay3>("20", PlanetContent());
 
-        Level<Spiral1>("", SpiralContent());
-        Level<Spiral2>("", SpiralContent());
-        Level<Spiral3>("", SpiralContent());
+        Level<Spiral1>("012111112", SpiralContent());
+        Level<Spiral2>("12111111111", SpiralContent());
+        Level<Spiral3>("0111012101111112110", SpiralContent());
 
-        Level<SqRing1>("", SqRingContent());
-        Level<SqRing2>("", SqRingContent());
-        Level<SqRing3>("", SqRingContent());
+        Level<SqRing1>("010101211", SqRingContent());
+        Level<SqRing2>("01101101211", SqRingContent());
+        Level<SqRing3>("11021121112121", SqRingContent());
 
-        Level<Slides1>("", SlideContent());
-        Level<Slides2>("", SlideContent());
-        Level<Slides3>("", SlideContent());
+        Level<Slides1>("000010221221", SlideContent());
+        Level<Slides2>("122212101", SlideContent());
+        Level<Slides3>("22101010221", SlideContent());
 
-        Level<ShortLine1>("", ShortLineContent());
-        Level<ShortLine2>("", ShortLineContent());
-        Level<ShortLine3>("", ShortLineContent());
+        Level<ShortLine1>("010121", ShortLineContent());
+        Level<ShortLine2>("2101101111", ShortLineContent());
+        Level<ShortLine3>("101121011", ShortLineContent());
 
         // Necklace
         Level<Necklace1>("1221222121", NecklaceContent());

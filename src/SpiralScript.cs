@@ -87,8 +87,7 @@ public class SpiralScript : MonoBehaviour
 
         for (int i = 0; i < poses_.Length; i++)
         {
-            // This sets world position, while other moves use localPosition.
-            dotList[i].transform.position = dotPoses[i] * CELL;
+            dotList[i].transform.localPosition = dotPoses[i] * CELL;
         }
     }
 
