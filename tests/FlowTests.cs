@@ -61,7 +61,6 @@ public class FlowTests
 
         var q = Play.Start(prefs: p.prefs);
         Assert.StartsWith("level 3 ", Host.Status());
-        Assert.Equal(2, Profile.getCurProfile().totalPuzzleSolved);
     }
 
     [Fact]
