@@ -173,10 +173,20 @@ public static partial class Scene
         // NumSqRing
 
         // RotateDot
+        Level<RotateDot0>("0101111211101", RotateDotContent());
+        Level<RotateDot1>("121112111011121101", RotateDotContent());
+        Level<RotateDot2>("01111010121", RotateDotContent());
 
         // StickRotate
+        Level<StickRotate0>("01001100211", StickRotateContent());
+        Level<StickRotate1>("2220", StickRotateContent());
+        Level<StickRotate2>("010120120", StickRotateContent());
+        Level<StickRotate3>("2222101", StickRotateContent());
 
         // RedBlock
+        Level<RedBlock0>("1001221101011210", RedBlockContent());
+        Level<RedBlock1>("01221001121", RedBlockContent());
+        Level<RedBlock2>("21011121", RedBlockContent());
 
         // ThreeDevice
 

@@ -123,9 +123,9 @@ public class StickRotate2 : LevelBase
         }
         for (int i = 0; i < (ss.arms.Count); i++)
         {
-            ss.arms[i].Rotate(act.intsB[i], true);
+            ss.arms[i].Rotate(act.intsB[i] - ss.arms[i].curRot, true);
         }
-        act.bools.AddRange(ss.goal_hit);
+        ss.goal_hit = new List<bool>(act.bools);
     }
 
 }

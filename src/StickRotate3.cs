@@ -142,9 +142,9 @@ public class StickRotate3 : LevelBase {
         }
 
         for (int f1 = 0; f1 < ss.arms.Count; f1++) {
-            ss.arms[f1].Rotate(act.intsB[f1], true);
+            ss.arms[f1].Rotate(act.intsB[f1] - ss.arms[f1].curRot, true);
         }
 
-        act.bools.AddRange(ss.goal_hit);
+        ss.goal_hit = new List<bool>(act.bools);
     }
 }
