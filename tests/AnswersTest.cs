@@ -28,7 +28,7 @@ public class AnswersTest
                 p.Do("press " + (lb.cur_solution[i] - '0' + 1));
             }
             if (!lb.levelCompleted) failed.Add(lb.name);
-            p.Do("wait 1");
+            p.Do("wait 2");
             p.Do("click continue");
         }
         Assert.Empty(failed);
