@@ -161,8 +161,15 @@ public static partial class Scene
         // Mirror
 
         // DyeDot
+        Level<DyeDotSimple0>("11110000", DyeDotContent());
+        Level<DyeDot0>("112221111111", DyeDotContent());
+        Level<DyeDot1>("111011111111", DyeDotContent());
 
         // DotTower
+        Level<DotTower0>("111100012022211120000201220", DotTowerContent(true));
+        Level<DotTower1>("0002000010000200001000200112", DotTowerContent(false));
+        // No press reaches the win: button 1 does nothing and the lights are never checked.
+        Level<DotTower2>("", DotTowerContent(false)).beta = true;
 
         // NumFlow
 
