@@ -131,10 +131,20 @@ public static partial class Scene
         Level<SimpleDot0>("012", SimpleDotContent());
 
         // FiveDots
+        Level<FiveDots1>("021", SimpleDotContent());
+        Level<FiveDots2>("101010101", SimpleDotContent());
+        Level<FiveDots3>("12021", SimpleDotContent());
+        Level<FiveDots4>("100101", SimpleDotContent());
 
         // NineDots
+        Level<NineDots1>("21212", NineDotContent());
+        Level<NineDots2>("12102101", NineDotContent());
+        Level<NineDots3>("101012021201", NineDotContent());
 
         // SevenDots
+        Level<SevenDots0>("000221", SevenDotsContent());
+        Level<SevenDots1>("0010101010", SevenDotsContent());
+        Level<SevenDots2>("012121", SevenDotsContent());
 
         Level<BGDye1>("", Obj("pad").AddComponent<SpriteRenderer>().gameObject).gameObject.AddComponent<ButtonIconHelper>().icons = Sps(4);
 
@@ -165,8 +175,15 @@ public static partial class Scene
         Level<ShortLine3>("", ShortLineContent());
 
         // Necklace
+        Level<Necklace1>("1221222121", NecklaceContent());
+        Level<Necklace2>("2212222222222", NecklaceContent());
+        Level<Necklace3>("10010001000101", NecklaceContent());
+        Level<Necklace4>("1012100121001012121", NecklaceContent());
 
         // Mirror
+        Level<Mirror0>("00101222221010122", MirrorContent<MirrorScript>(3));
+        Level<Mirror1>("000122121221", MirrorContent<MirrorScript>(3));
+        Level<Mirror2>("111112211", MirrorContent<MirrorScript>(3));
 
         // DyeDot
         Level<DyeDotSimple0>("11110000", DyeDotContent());
@@ -180,12 +197,23 @@ public static partial class Scene
         Level<DotTower2>("", DotTowerContent(false)).beta = true;
 
         // NumFlow
+        Level<NumFlow0>("000000000000000011111111122222222222222222222", NumFlowContent());
+        Level<NumFlow1>("000000000001111112222222", NumFlowContent());
+        Level<NumFlow2>("00000001111122112", NumFlowContent());
 
         // NumZero
+        Level<NumZero0>("00011112", ThreeNumContent());
+        Level<NumZero1>("00000222122", ThreeNumContent());
+        Level<NumZero2>("00100100", ThreeNumContent());
 
         // SumUp
+        Level<SumUp0>("0112", BigNumContent());
+        Level<SumUp1>("00000112", BigNumContent());
+        Level<SumUp2>("01200", BigNumContent());
 
         // NumSqRing
+        Level<NumSqRingLevel2>("21210", NumSqContent());
+        Level<NumSqRingLevel3>("0012100", NumSqContent());
 
         // RotateDot
 
@@ -194,16 +222,23 @@ public static partial class Scene
         // RedBlock
 
         // ThreeDevice
+        Level<ThreeDevice0>("201", DeviceContent());
+        Level<ThreeDevice1>("000002111", DeviceContent());
+        Level<ThreeDevice2>("000021", DeviceContent());
 
         // Fez
+        Level<Fez0>("01", FezContent());
 
         // RPS
+        Level<RPS0>("00000", RPSContent());
 
         // Icons
+        Level<Icons0>("110011120002", IconContent());
 
         Level<TemplateLevel>("").beta = true;
 
         // ThankYou
+        Level<ThankYou>("22101010012122", MirrorContent<ThankYouScript>(9));
     }
 
     /// <summary>
