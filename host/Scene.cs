@@ -186,8 +186,15 @@ public static partial class Scene
         Level<Mirror2>("111112211", MirrorContent<MirrorScript>(3));
 
         // DyeDot
+        Level<DyeDotSimple0>("11110000", DyeDotContent());
+        Level<DyeDot0>("112221111111", DyeDotContent());
+        Level<DyeDot1>("111011111111", DyeDotContent());
 
         // DotTower
+        Level<DotTower0>("111100012022211120000201220", DotTowerContent(true));
+        Level<DotTower1>("0002000010000200001000200112", DotTowerContent(false));
+        // No press reaches the win: button 1 does nothing and the lights are never checked.
+        Level<DotTower2>("", DotTowerContent(false)).beta = true;
 
         // NumFlow
         Level<NumFlow0>("000000000000000011111111122222222222222222222", NumFlowContent());
