@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -91,7 +92,12 @@ public class FlowTests
         Assert.DoesNotContain("level select", Host.Status());
         p.Do("click levels");
         Assert.Contains("option", p.Do("click option"));
+        var log = new StringWriter();
+        var stdout = Console.Out;
+        Console.SetOut(log);
         p.Do("click website");
+        Console.SetOut(stdout);
+        Assert.Contains("OpenURL: http://", log.ToString());
         Assert.DoesNotContain("option", p.Do("click option_return"));
         Assert.DoesNotContain("level select", p.Do("click levels_return"));
     }
