@@ -46,6 +46,7 @@ public class LevelAllComplete : MonoBehaviour
 	{
 		if (ready_continue)
 		{
+			ready_continue = false;
 			StartCoroutine (AfterProcess ());
 		}
 	}

@@ -71,10 +71,11 @@ public class NumZero0 : LevelBase {
 	protected override void UnexecuteAction(AtmicAction act) {
 		int indF0 = act.indF0;
 		for(int i=0;i<btnNumbers.Length;i++) {
-			// Undo restores digits only; lights set by stepNumber keep their state until a later
-			// step.
+			// Undo restores the digits and sets each light again from its digit.
 			btnNumbers[i] = act.ints[i];
 			ss.setNum(i,btnNumbers[i]);
+			if(btnNumbers[i] == 0) setOn(i);
+			else setOff(i);
 		}
 	}
 

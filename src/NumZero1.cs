@@ -89,7 +89,7 @@ public class NumZero1 : LevelBase {
 		int indF0 = act.indF0;
 		for(int i=0;i<btnNumbers.Length;i++) {
 			btnNumbers[i] = act.ints[i];
-			ss.setNum(i,btnNumbers[i]);
+			checkUp(i);
 		}
 	}
 }

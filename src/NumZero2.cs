@@ -97,6 +97,8 @@ public class NumZero2 : LevelBase {
 		for(int i=0;i<btnNumbers.Length;i++) {
 			btnNumbers[i] = act.ints[i];
 			ss.setNum(i,btnNumbers[i]);
+			if(btnNumbers[i] == 0) setOn(i);
+			else setOff(i);
 		}
 	}
 }

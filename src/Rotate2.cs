@@ -181,6 +181,8 @@ public class Rotate2 : LevelBase
         // The toggles are restored, then the squares are updated to match them.
         toggleB = act.intSp1;
         toggleC = act.intSp2;
+        helper.setBtnIcon(1, toggleB == -1 ? 1 : 0);
+        helper.setBtnIcon(2, toggleC == -1 ? 1 : 0);
 
         if (toggleB == -1)
         {

@@ -56,6 +56,8 @@ public class ShortLine1 : LevelBase
         // Snapshot of all values is taken before the move, so undo restores the exact prior state.
         act.inctors.Clear();
         act.inctors.AddRange(ss.getValues());
+        act.bools.Clear();
+        foreach (var n in ss.nodes) act.bools.Add(n.toUp);
         // An index outside 0 to 2 changes nothing but still leaves a snapshot on the undo stack.
         switch (indF0)
         {
@@ -80,6 +82,8 @@ public class ShortLine1 : LevelBase
         int indF0 = act.indF0;
         // Undo only restores the snapshot; indF0 plays no part in it.
         ss.setValues(act.inctors.ToArray());
+        for (int i = 0; i < act.bools.Count; i++)
+            if (ss.nodes[i].toUp != act.bools[i]) ss.nodes[i].flip();
     }
 
 }

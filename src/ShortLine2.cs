@@ -51,6 +51,8 @@ public class ShortLine2 : LevelBase
         // State is captured before moving; UnexecuteAction restores it regardless of which button
         // was used.
         act.inctors.AddRange(ss.getValues());
+        act.bools.Clear();
+        foreach (var n in ss.nodes) act.bools.Add(n.toUp);
         switch (indF0)
         {
 
@@ -75,6 +77,8 @@ public class ShortLine2 : LevelBase
         int indF0 = act.indF0;
         // Setting the saved values back reverts the whole board in one step.
         ss.setValues(act.inctors.ToArray());
+        for (int i = 0; i < act.bools.Count; i++)
+            if (ss.nodes[i].toUp != act.bools[i]) ss.nodes[i].flip();
     }
 
 }

@@ -56,6 +56,8 @@ public class ShortLine3 : LevelBase
         act.inctors.Clear();
         // The snapshot precedes the move so that undo returns to this board.
         act.inctors.AddRange(ss.getValues());
+        act.bools.Clear();
+        foreach (var n in ss.nodes) act.bools.Add(n.toUp);
         switch (indF0)
         {
 
@@ -81,6 +83,8 @@ public class ShortLine3 : LevelBase
         int indF0 = act.indF0;
         // Undo is a full state restore rather than an inverse move.
         ss.setValues(act.inctors.ToArray());
+        for (int i = 0; i < act.bools.Count; i++)
+            if (ss.nodes[i].toUp != act.bools[i]) ss.nodes[i].flip();
     }
 
 }

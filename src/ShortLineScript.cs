@@ -157,6 +157,7 @@ public class ShortLineScript : MonoBehaviour
             // A zero-length tween snaps the node into place after any running move is killed.
             nodes[i].transform.DOLocalMove(((nodes[i].pos+general_offset)*CELL),0);
         }
+        CheckUp();
     }
 
     public bool TryMoveNode(ShortLineNode node, Inctor2 dir)

@@ -128,6 +128,9 @@ public class SqRingScript : MonoBehaviour {
         subCheck(rowNumberM1, rowNumberM1 * 2);
         subCheck(rowNumberM1 * 2, rowNumberM1 * 3);
         subCheck(rowNumberM1 * 3, rowNumberM1 * 4);
+        // Popped slots are cleared only now, so a corner shared by two full sides counts for both.
+        foreach (var k in popped) values[k] = 0;
+        popped.Clear();
         checkForLevelComplete();
     }
     /// <summary>
@@ -182,8 +185,9 @@ public class SqRingScript : MonoBehaviour {
             }
         }
     }
+    List<int> popped = new List<int>();
     void Pop(int k) {
-        values[k] = 0;
+        popped.Add(k);
         list_cells[k].transform.DOShakeScale(0.4f, 0.3f);
         list_cells[k].setSprite(0);
     }

@@ -109,6 +109,8 @@ public class StickRotate2 : LevelBase
         //将刚才含义的act数据 还原到 script 内
         islong = act.boolsB.ToArray();
         ind = act.intSp1;
+        for (int i = 0; i < 3; i++)
+            ss.SetNodeColor(i, i == ind ? StickRotateScript.IconSp.CIR1_Y : StickRotateScript.IconSp.BLACK);
         // Arms past the saved count are removed; i-- makes up for RemoveAt shifting the list.
         for (int i = act.ints.Count; i < ss.arms.Count; i++)
         {

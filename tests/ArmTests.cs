@@ -91,6 +91,14 @@ public class ArmTests
         Assert.Equal(3, ss.arms[1].curRot);
         Assert.Equal("1,1", Tip(ss));
         Assert.False(p.Level.levelCompleted);
+
+        // StickRotate2: button 1 moves the highlight to arm 1; undo moves it back to arm 0.
+        p.Load("StickRotate2");
+        ss = p.Level.dynamicContent.GetComponent<StickRotateScript>();
+        Presses(p, "1");
+        p.Do("click undo");
+        Assert.Equal(ss.arms[0].colrs[1], ss.arms[0].sr_bar.color);
+        Assert.Equal(ss.arms[1].colrs[3], ss.arms[1].sr_bar.color);
     }
 
     [Fact]

@@ -101,4 +101,17 @@ public class DotsTests
         Assert.Equal("1100011", Row(sd.values));
         Assert.False(p.Level.levelCompleted);
     }
+
+    [Fact]
+    public void ShortLineUndoTurnsNodesBack()
+    {
+        var p = Play.Start(debug: true);
+        p.Load("ShortLine1");
+        var ss = Helper<ShortLineScript>(p);
+        // Node A is blocked above, so it turns and steps down.
+        p.Do("press 2");
+        Assert.False(ss.nodes[0].toUp);
+        p.Do("click undo");
+        Assert.True(ss.nodes[0].toUp);
+    }
 }

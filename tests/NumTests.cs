@@ -39,15 +39,21 @@ public class NumTests
         Assert.Equal("3,6,0", Texts(p));
         Assert.Contains("lights ... | steps 08", p.Do("press 3"));
         Assert.Equal("3,6,9", Texts(p));
-        p.Do("click undo");
+        Assert.Contains("lights ..o", p.Do("click undo"));
         Assert.Equal("3,6,0", Texts(p));
         Assert.Equal(0, p.Level.dynamicContent.transform.GetChild(3).localPosition.y, 3);
 
-        // Two digits at zero light two buttons and do not win.
+        // Two digits at zero light two buttons and do not win; undo puts out the lights of the
+        // digits it takes off zero.
         p.Load("NumZero2");
         for (int i = 0; i < 6; i++) p.Do("press 3");
         Assert.Equal("6,0,0", Texts(p));
         Assert.DoesNotContain("complete", p.Do("wait 0"));
+        Assert.Contains("lights ...", p.Do("click undo"));
+        p.Load("NumZero1");
+        for (int i = 0; i < 5; i++) p.Do("press 3");
+        Assert.Contains("lights .oo", p.Do("wait 0"));
+        Assert.Contains("lights ...", p.Do("click undo"));
     }
 
     [Fact]

@@ -111,4 +111,17 @@ public class RingTests
         Assert.Equal("0,3,1,4,-1,5,6,2,7", Stats(p));
         Assert.False(p.Level.levelCompleted);
     }
+
+    [Fact]
+    public void SqRingClearsTwoFullSidesThatShareACorner()
+    {
+        var p = Play.Start(debug: true);
+        p.Load("SqRing1");
+        var ss = p.Level.dynamicContent.GetComponent<SqRingScript>();
+        // Slots 0 to 3 and 3 to 6 are the first two sides of four; both are one colour.
+        for (int i = 0; i < 7; i++) ss.SetValue(i, 2);
+        ss.check();
+        p.Do("wait 0.5");
+        Assert.Equal("0,0,0,0,0,0,0,3,2,0,3,2", string.Join(",", ss.values));
+    }
 }
