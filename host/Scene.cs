@@ -34,7 +34,7 @@ public static partial class Scene
         {
             var b = Obj("btn" + (i + 1), root.transform).AddComponent<TButton>();
             b.transform.position = new Vector3((i - 1) * 3, -4);
-            b.indexF0 = i;
+            b.index = i;
             b.bg_sps = Sps(2);
             b.sr_bg = Sr("bg", b.transform);
             b.sr_pattern = Sr("pattern", b.transform);

@@ -31,7 +31,7 @@ public static partial class Scene
         arm.sr_core = Sr("core", arm.transform);
         arm.sr_core.enabled = false;
         arm.end_point = Obj("end_point", arm.transform).transform;
-        arm.colrs = new Color[] { new Color(1, 0, 0), new Color(1, 1, 0), new Color(0, 1, 0), new Color(0, 0, 0) };
+        arm.colors = new Color[] { new Color(1, 0, 0), new Color(1, 1, 0), new Color(0, 1, 0), new Color(0, 0, 0) };
         ss.tp_arm = arm;
         ss.tp_goal = Mul("tp_goal", g.transform, 2);
         arm.gameObject.SetActive(false);

@@ -15,7 +15,7 @@ public static partial class Scene
         ss.tp_link = Obj("tp_link", g.transform);
         ss.tp_link.AddComponent<LineRenderer>();
         ss.tp_flow = Sr("tp_flow", g.transform).gameObject;
-        ss.colrs = new Color[] { new Color(1, 0.4f, 0.4f), new Color(0.4f, 1, 0.4f), new Color(0.4f, 0.6f, 1) };
+        ss.colors = new Color[] { new Color(1, 0.4f, 0.4f), new Color(0.4f, 1, 0.4f), new Color(0.4f, 0.6f, 1) };
         ss.tp_num.SetActive(false);
         ss.tp_link.SetActive(false);
         ss.tp_flow.SetActive(false);

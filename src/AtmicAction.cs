@@ -5,7 +5,7 @@ using System.Collections.Generic;
 /// </summary>
 public class AtmicAction
 {
-    public int indF0;
+    public int btnInd;
     public List<int> ints = new List<int>();
     public List<int> intsB = new List<int>();
     public List<int> intsC = new List<int>();

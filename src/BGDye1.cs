@@ -53,14 +53,14 @@ public class BGDye1 : LevelBase
 
     }
 
-    public override void onButtonUp(int indF0)
+    public override void onButtonUp(int btnInd)
     {
-        colorF[indF0]++;
-        if (colorF[indF0] > 3)
+        colorF[btnInd]++;
+        if (colorF[btnInd] > 3)
         {
-            colorF[indF0] = 0;
+            colorF[btnInd] = 0;
         }
-        if (indF0 == 0)
+        if (btnInd == 0)
         {
             // Button 0 also steps channel 1, so reaching the target means pressing button 1 to
             // offset the shift, with each channel cycling 0..3.
@@ -72,7 +72,7 @@ public class BGDye1 : LevelBase
         }
         // Only the pressed button's icon refreshes; button 1's icon is not updated when button 0
         // shifts its channel.
-        iconHelper.setBtnIcon(indF0, colorF[indF0]);
+        iconHelper.setBtnIcon(btnInd, colorF[btnInd]);
 
         // Tween runs for 0.5s while the match check below uses the stepped values at once, so
         // completion can fire before the pad finishes fading.

@@ -21,53 +21,53 @@ public class DotTower0 : LevelBase
 		ds.list_tower[2].initDots(new int[]{1,2,2,0});
 
 		// No tower is selected at the start; -1 means no selection is in progress.
-		selGroupF0 = -1;
+		selGroup = -1;
 	}
 
-	int selGroupF0 = -1;
-	public override void onButtonUp(int indF0){
-		base.onButtonUp(indF0);
+	int selGroup = -1;
+	public override void onButtonUp(int btnInd){
+		base.onButtonUp(btnInd);
 		
 		// First press selects a tower, but only if addSel reports that a dot could be selected.
-		if(selGroupF0 == -1){
-			if(ds.list_tower[indF0].addSel()){ //succ
-				selGroupF0 = indF0;
+		if(selGroup == -1){
+			if(ds.list_tower[btnInd].addSel()){ //succ
+				selGroup = btnInd;
 			}
 		}
 		else{
 			// Pressing the selected tower again grows the selection; once every dot is selected,
 			// one more press drops the selection.
-			if(indF0 == selGroupF0){
+			if(btnInd == selGroup){
 				//try to add one
-				if(ds.list_tower[selGroupF0].sel.Count >= ds.list_tower[selGroupF0].dots.Count){
+				if(ds.list_tower[selGroup].sel.Count >= ds.list_tower[selGroup].dots.Count){
 					//clear all and return
-					ds.list_tower[selGroupF0].clearSel();
-					selGroupF0 = -1;
+					ds.list_tower[selGroup].clearSel();
+					selGroup = -1;
 				}
 				else{
 					//try to add one
-					ds.list_tower[selGroupF0].addSel();
+					ds.list_tower[selGroup].addSel();
 				}
 			}
 			else{
 
 				//wanna move here
-				if(ds.list_tower[indF0].dots.Count + ds.list_tower[selGroupF0].sel.Count > 8){
+				if(ds.list_tower[btnInd].dots.Count + ds.list_tower[selGroup].sel.Count > 8){
 					//too much
-					ds.list_tower[selGroupF0].clearSel();
-					selGroupF0 = -1;
-					ds.list_tower[indF0].flashCapLine();
+					ds.list_tower[selGroup].clearSel();
+					selGroup = -1;
+					ds.list_tower[btnInd].flashCapLine();
 				}
 				else{
 					//do the win
-					ds.list_tower[indF0].moveSelHere(ds.list_tower[selGroupF0]);
-					ds.list_tower[selGroupF0].afterMoveOut();
+					ds.list_tower[btnInd].moveSelHere(ds.list_tower[selGroup]);
+					ds.list_tower[selGroup].afterMoveOut();
 
-					ds.list_tower[indF0].clearSel();
+					ds.list_tower[btnInd].clearSel();
 
-					ds.list_tower[selGroupF0].repos();
+					ds.list_tower[selGroup].repos();
 
-					selGroupF0 = -1;
+					selGroup = -1;
 
 					// Every tower is rechecked because a move changes both the source and the
 					// target.
@@ -82,11 +82,11 @@ public class DotTower0 : LevelBase
 	}
 
 
-	public void check(int indF0){
+	public void check(int btnInd){
 
 		bool fix = false;
-		foreach(DotTowerDot d in ds.list_tower[indF0].dots){
-			if(d.typeF0 != indF0){
+		foreach(DotTowerDot d in ds.list_tower[btnInd].dots){
+			if(d.type != btnInd){
 				fix = true;
 				break;
 			}
@@ -95,11 +95,11 @@ public class DotTower0 : LevelBase
 
 		// A wrong type sets fix, and an empty tower lands in the else branch because its count is
 		// 0.
-		if(!fix && ds.list_tower[indF0].dots.Count == 4){
-			setOn(indF0);
+		if(!fix && ds.list_tower[btnInd].dots.Count == 4){
+			setOn(btnInd);
 		}
 		else{
-			setOff(indF0);
+			setOff(btnInd);
 		}
 	}
 

@@ -20,48 +20,48 @@ public class DotTower1 : LevelBase
 		ds.list_tower[1].initDots(new int[]{2,1,0,2});
 		ds.list_tower[2].initDots(new int[]{1,2});
 
-		selGroupF0 = -1;
+		selGroup = -1;
 	}
 
-	int selGroupF0 = -1;
-	public override void onButtonUp(int indF0){
-		base.onButtonUp(indF0);
+	int selGroup = -1;
+	public override void onButtonUp(int btnInd){
+		base.onButtonUp(btnInd);
 		
-		if(selGroupF0 == -1){
-			if(ds.list_tower[indF0].addSelFromBottom()){ //succ
-				selGroupF0 = indF0;
+		if(selGroup == -1){
+			if(ds.list_tower[btnInd].addSelFromBottom()){ //succ
+				selGroup = btnInd;
 			}
 		}
 		else{
-			if(indF0 == selGroupF0){
+			if(btnInd == selGroup){
 				//try to add one
-				if(ds.list_tower[selGroupF0].sel.Count >= ds.list_tower[selGroupF0].dots.Count){
+				if(ds.list_tower[selGroup].sel.Count >= ds.list_tower[selGroup].dots.Count){
 					//clear all and return
-					ds.list_tower[selGroupF0].clearSel();
-					selGroupF0 = -1;
+					ds.list_tower[selGroup].clearSel();
+					selGroup = -1;
 				}
 				else{
 					//try to add one
-					ds.list_tower[selGroupF0].addSelFromBottom();
+					ds.list_tower[selGroup].addSelFromBottom();
 				}
 			}
 			else{
 
 				//wanna move here
-				ds.list_tower[indF0].swapToHere(ds.list_tower[selGroupF0]);
+				ds.list_tower[btnInd].swapToHere(ds.list_tower[selGroup]);
 
 				// Gaps left by the swap are closed on both towers before the selection is cleared
 				// and the towers are laid out again.
-				ds.list_tower[indF0].fallDown();
-				ds.list_tower[selGroupF0].fallDown();
+				ds.list_tower[btnInd].fallDown();
+				ds.list_tower[selGroup].fallDown();
 
-				ds.list_tower[indF0].clearSel();
-				ds.list_tower[selGroupF0].clearSel();
+				ds.list_tower[btnInd].clearSel();
+				ds.list_tower[selGroup].clearSel();
 
-				ds.list_tower[indF0].repos();
-				ds.list_tower[selGroupF0].repos();
+				ds.list_tower[btnInd].repos();
+				ds.list_tower[selGroup].repos();
 
-				selGroupF0 = -1;
+				selGroup = -1;
 
 				// The towers start with 6, 4 and 2 dots, so a solution must bring each tower to
 				// exactly 4.
@@ -75,22 +75,22 @@ public class DotTower1 : LevelBase
 	}
 
 
-	public void check(int indF0){
+	public void check(int btnInd){
 
 		bool fix = false;
-		foreach(DotTowerDot d in ds.list_tower[indF0].dots){
-			if(d.typeF0 != indF0){
+		foreach(DotTowerDot d in ds.list_tower[btnInd].dots){
+			if(d.type != btnInd){
 				fix = true;
 				break;
 			}
 		}
 
 
-		if(!fix && ds.list_tower[indF0].dots.Count == 4){
-			setOn(indF0);
+		if(!fix && ds.list_tower[btnInd].dots.Count == 4){
+			setOn(btnInd);
 		}
 		else{
-			setOff(indF0);
+			setOff(btnInd);
 		}
 	}
 

@@ -20,24 +20,24 @@ public class DotTower2 : LevelBase
 		ds.list_tower[1].initDots(new int[]{2,0,1,1});
 		ds.list_tower[2].initDots(new int[]{1,2,2,0});
 
-		selGroupF0 = -1;
+		selGroup = -1;
 	}
 
-	int selGroupF0 = -1;
-	public override void onButtonUp(int indF0){
-		base.onButtonUp(indF0);
+	int selGroup = -1;
+	public override void onButtonUp(int btnInd){
+		base.onButtonUp(btnInd);
 		
-		switch(indF0){
+		switch(btnInd){
 			case 0:
 				// repos follows every cycle so the dots move to their new places on screen.
-				ds.list_tower[indF0].loopDown();
-				ds.list_tower[indF0].repos();
+				ds.list_tower[btnInd].loopDown();
+				ds.list_tower[btnInd].repos();
 				break;
 			case 1:
 				break;
 			case 2:
-				ds.list_tower[indF0].loopDown();
-				ds.list_tower[indF0].repos();
+				ds.list_tower[btnInd].loopDown();
+				ds.list_tower[btnInd].repos();
 				break;
 		}
 	}
@@ -46,22 +46,22 @@ public class DotTower2 : LevelBase
 	/// <summary>
 	/// check is never called in this class, so the markers stay off after prepareLevel.
 	/// </summary>
-	public void check(int indF0){
+	public void check(int btnInd){
 
 		bool fix = false;
-		foreach(DotTowerDot d in ds.list_tower[indF0].dots){
-			if(d.typeF0 != indF0){
+		foreach(DotTowerDot d in ds.list_tower[btnInd].dots){
+			if(d.type != btnInd){
 				fix = true;
 				break;
 			}
 		}
 
 
-		if(!fix && ds.list_tower[indF0].dots.Count == 4){
-			setOn(indF0);
+		if(!fix && ds.list_tower[btnInd].dots.Count == 4){
+			setOn(btnInd);
 		}
 		else{
-			setOff(indF0);
+			setOff(btnInd);
 		}
 	}
 

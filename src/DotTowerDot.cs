@@ -2,7 +2,7 @@ using UnityEngine;
 using DG.Tweening;
 
 /// <summary>
-/// A dot of a tower; typeF0 picks its sprite and the tower it belongs to.
+/// A dot of a tower; type picks its sprite and the tower it belongs to.
 /// </summary>
 public class DotTowerDot : MonoBehaviour
 {
@@ -10,7 +10,7 @@ public class DotTowerDot : MonoBehaviour
     public SpriteRenderer sr_sel;
 
     [HideInInspector]
-    public int typeF0;
+    public int type;
 
     public void setSel(bool value)
     {

@@ -29,7 +29,7 @@ public class DotTowerGroup : MonoBehaviour
             g.SetActive(true);
             g.transform.localPosition = getPos(i);
             var d = g.GetComponent<DotTowerDot>();
-            d.typeF0 = types[i];
+            d.type = types[i];
             d.mul_type.setSprite(types[i]);
             dots.Add(d);
         }

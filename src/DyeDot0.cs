@@ -29,7 +29,7 @@ public class DyeDot0 : LevelBase
 		blacks = new int[]{1,1,1,1,1,2,2,2,2,2,2,2};
 		dds.init_setup(blacks, whites);
 
-		dds.cursorF0 = 0;
+		dds.cursor = 0;
 		curSwitchCounts = 0;
 		activeBtn = -1;
 		// Starts with the cursor on unit 0, which is highlighted to match.
@@ -38,37 +38,37 @@ public class DyeDot0 : LevelBase
 
 
 	int activeBtn = -1;
-	public override void onButtonUp(int indF0){
-		base.onButtonUp(indF0);
+	public override void onButtonUp(int btnInd){
+		base.onButtonUp(btnInd);
 		AtmicAction a = new AtmicAction();
-        a.indF0 = indF0;
+        a.btnInd = btnInd;
         PushAction(a);
 	}
 
 	protected override void ExecuteAction(AtmicAction act){
-		int indF0 = act.indF0;
+		int btnInd = act.btnInd;
 		
 		// The full state is saved before move, so undo can restore it: last switch type, switches
 		// used, cursor, dot values and hints.
-		act.selectedInd = dds.swich_lastType;
+		act.selectedInd = dds.switch_lastType;
 		act.intSp1 = dds.switch_used;
-		act.intSp2 = dds.cursorF0;
+		act.intSp2 = dds.cursor;
 		int[] w,b;
-		dds.get_dotValue(out w, out b);
+		dds.getDotValue(out w, out b);
 		
         act.ints.AddRange(w);
         act.intsB.AddRange(b);
 
         act.intsC.AddRange(dds.GetHintUnits());
 
-		dds.move(indF0);
+		dds.move(btnInd);
 
 
 		setSq(0, false);
 		setSq(1, false);
 		setSq(2, false);
 		// Only the square for the last switch type stays lit.
-		setSq(dds.swich_lastType, true);
+		setSq(dds.switch_lastType, true);
 
 		if(dds.checkValues()){
 			SetLevelComplete();
@@ -76,10 +76,10 @@ public class DyeDot0 : LevelBase
 	}
 
 	protected override void UnexecuteAction(AtmicAction act){
-		int indF0 = act.indF0;
+		int btnInd = act.btnInd;
 
 		
-		dds.swich_lastType = act.selectedInd;
+		dds.switch_lastType = act.selectedInd;
 		dds.switch_used = act.intSp1;
 
 		dds.set_setup(act.ints.ToArray(), act.intsB.ToArray());
@@ -90,20 +90,20 @@ public class DyeDot0 : LevelBase
 		setSq(1, false);
 		setSq(2, false);
 		// A negative type means no switch has been made yet, so no square is lit.
-		if(dds.swich_lastType >= 0){
-			setSq(dds.swich_lastType, true);
+		if(dds.switch_lastType >= 0){
+			setSq(dds.switch_lastType, true);
 		}
 
-		if(dds.cursorF0 >= 0){
+		if(dds.cursor >= 0){
 			// The unit under the current cursor is unhighlighted before the cursor is restored, so
 			// only one unit stays selected.
-			dds.list_ringUnits[dds.cursorF0].setSel(false, true);
+			dds.list_ringUnits[dds.cursor].setSel(false, true);
 		}
 
-		dds.cursorF0 = act.intSp2;
+		dds.cursor = act.intSp2;
 
-		if(dds.cursorF0 >= 0){
-			dds.list_ringUnits[dds.cursorF0].setSel(true, true);
+		if(dds.cursor >= 0){
+			dds.list_ringUnits[dds.cursor].setSel(true, true);
 		}
 	}
 }

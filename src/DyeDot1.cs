@@ -31,7 +31,7 @@ public class DyeDot1 : LevelBase
 		blacks = new int[]{1,1,1,2,1,1,1,1,2,1,1,0};
 		dds.init_setup(blacks, whites);
 
-		dds.cursorF0 = 0;
+		dds.cursor = 0;
 		curSwitchCounts = 0;
 		activeBtn = -1;
 		dds.list_ringUnits[0].setSel(true, true);
@@ -39,36 +39,36 @@ public class DyeDot1 : LevelBase
 
 
 	int activeBtn = -1;
-	public override void onButtonUp(int indF0){
-		base.onButtonUp(indF0);
+	public override void onButtonUp(int btnInd){
+		base.onButtonUp(btnInd);
 		AtmicAction a = new AtmicAction();
-        a.indF0 = indF0;
+        a.btnInd = btnInd;
         PushAction(a);
 	}
 
 	protected override void ExecuteAction(AtmicAction act){
-		int indF0 = act.indF0;
+		int btnInd = act.btnInd;
 		
 		// The state is saved before move, so an undo can put back everything that move changes.
-		act.selectedInd = dds.swich_lastType;
+		act.selectedInd = dds.switch_lastType;
 		act.intSp1 = dds.switch_used;
-		act.intSp2 = dds.cursorF0;
+		act.intSp2 = dds.cursor;
 		int[] w,b;
-		dds.get_dotValue(out w, out b);
+		dds.getDotValue(out w, out b);
 		
         act.ints.AddRange(w);
         act.intsB.AddRange(b);
 
         act.intsC.AddRange(dds.GetHintUnits());
 
-		dds.move(indF0);
+		dds.move(btnInd);
 
 
 		setSq(0, false);
 		setSq(1, false);
 		setSq(2, false);
 		// The lit square shows which switch type was used last.
-		setSq(dds.swich_lastType, true);
+		setSq(dds.switch_lastType, true);
 
 		if(dds.checkValues()){
 			SetLevelComplete();
@@ -76,13 +76,13 @@ public class DyeDot1 : LevelBase
 	}
 
 	protected override void UnexecuteAction(AtmicAction act){
-		int indF0 = act.indF0;
+		int btnInd = act.btnInd;
 
 		
-		dds.swich_lastType = act.selectedInd;
+		dds.switch_lastType = act.selectedInd;
 		dds.switch_used = act.intSp1;
 
-		// Dot values come back in whites-then-blacks order, the same order get_dotValue filled
+		// Dot values come back in whites-then-blacks order, the same order getDotValue filled
 		// them.
 		dds.set_setup(act.ints.ToArray(), act.intsB.ToArray());
 
@@ -93,19 +93,19 @@ public class DyeDot1 : LevelBase
 		setSq(2, false);
 		// After an undo that reaches the start, the type can be negative, and then no square is
 		// lit.
-		if(dds.swich_lastType >= 0){
-			setSq(dds.swich_lastType, true);
+		if(dds.switch_lastType >= 0){
+			setSq(dds.switch_lastType, true);
 		}
 
 		// The old cursor is unhighlighted first, so two units are never selected at the same time.
-		if(dds.cursorF0 >= 0){
-			dds.list_ringUnits[dds.cursorF0].setSel(false, true);
+		if(dds.cursor >= 0){
+			dds.list_ringUnits[dds.cursor].setSel(false, true);
 		}
 
-		dds.cursorF0 = act.intSp2;
+		dds.cursor = act.intSp2;
 
-		if(dds.cursorF0 >= 0){
-			dds.list_ringUnits[dds.cursorF0].setSel(true, true);
+		if(dds.cursor >= 0){
+			dds.list_ringUnits[dds.cursor].setSel(true, true);
 		}
 	}
 }

@@ -20,10 +20,10 @@ public class DyeDotScript : MonoBehaviour
     List<MulSp> list_hints;
 
     [HideInInspector]
-    public int cursorF0;
+    public int cursor;
     // -1 until the first switch.
     [HideInInspector]
-    public int swich_lastType = -1;
+    public int switch_lastType = -1;
     [HideInInspector]
     public int switch_used;
 
@@ -74,7 +74,7 @@ public class DyeDotScript : MonoBehaviour
     }
 
     /// <summary>
-    /// Whites first, the order get_dotValue gives them out.
+    /// Whites first, the order getDotValue gives them out.
     /// </summary>
     public void set_setup(int[] whites_, int[] blacks_)
     {
@@ -87,7 +87,7 @@ public class DyeDotScript : MonoBehaviour
         }
     }
 
-    public void get_dotValue(out int[] whites_, out int[] blacks_)
+    public void getDotValue(out int[] whites_, out int[] blacks_)
     {
         whites_ = (int[])whites.Clone();
         blacks_ = (int[])blacks.Clone();
@@ -110,38 +110,38 @@ public class DyeDotScript : MonoBehaviour
     /// <summary>
     /// A switch with none left is refused: nothing changes and the cursor unit shakes.
     /// </summary>
-    public void move(int typeF0)
+    public void move(int type)
     {
-        if (typeF0 != swich_lastType)
+        if (type != switch_lastType)
         {
             if (switch_used >= totalSwitch)
             {
-                var tr = list_ringUnits[cursorF0].transform;
+                var tr = list_ringUnits[cursor].transform;
                 tr.DOKill();
                 tr.localScale = Vector3.one;
                 tr.DOShakeScale(0.3f, 0.4f, 10, 90);
                 SoundLib.self.playSwitchNeg();
                 return;
             }
-            hints[switch_used] = typeF0;
-            list_hints[switch_used].setSprite(typeF0 + 1);
+            hints[switch_used] = type;
+            list_hints[switch_used].setSprite(type + 1);
             list_hints[switch_used].transform.DOScale(1.5f, 0);
             list_hints[switch_used].transform.DOScale(1, 0.3f).SetEase(Ease.OutBounce);
             switch_used++;
-            swich_lastType = typeF0;
+            switch_lastType = type;
             SoundLib.self.playSwitchSound();
         }
 
-        blacks[cursorF0] = typeF0;
-        var unit = list_ringUnits[cursorF0];
-        unit.mul_black.setSprite(typeF0);
+        blacks[cursor] = type;
+        var unit = list_ringUnits[cursor];
+        unit.mul_black.setSprite(type);
         unit.mul_black.transform.DOScale(0.5f, 0);
         unit.mul_black.transform.DOScale(1, 0.3f).SetEase(Ease.OutBounce);
         unit.setSel(false, true);
 
-        cursorF0++;
-        if (cursorF0 >= COUNT) cursorF0 -= COUNT;
-        list_ringUnits[cursorF0].setSel(true, true);
+        cursor++;
+        if (cursor >= COUNT) cursor -= COUNT;
+        list_ringUnits[cursor].setSel(true, true);
     }
 
     public bool checkValues()

@@ -29,41 +29,41 @@ public class DyeDotSimple0 : LevelBase
 		whites = new int[]{1,1,1,1,0,0,0,0,1,1,1,1};
 		blacks = new int[]{0,0,0,0,1,1,1,1,1,1,1,1};
 		dds.init_setup(blacks, whites);
-		dds.cursorF0 = 0;
+		dds.cursor = 0;
 		dds.list_ringUnits[0].setSel(true, true);
 	}
 
 
-	public override void onButtonUp(int indF0){
-		base.onButtonUp(indF0);
+	public override void onButtonUp(int btnInd){
+		base.onButtonUp(btnInd);
 		AtmicAction a = new AtmicAction();
-        a.indF0 = indF0;
+        a.btnInd = btnInd;
         PushAction(a);
 	}
 
 	protected override void ExecuteAction(AtmicAction act){
-		int indF0 = act.indF0;
+		int btnInd = act.btnInd;
 		
 		// Everything move can change is saved in the action, so undo can restore it.
-		act.selectedInd = dds.swich_lastType;
+		act.selectedInd = dds.switch_lastType;
 		act.intSp1 = dds.switch_used;
-		act.intSp2 = dds.cursorF0;
+		act.intSp2 = dds.cursor;
 		int[] w,b;
-		dds.get_dotValue(out w, out b);
+		dds.getDotValue(out w, out b);
 		
         act.ints.AddRange(w);
         act.intsB.AddRange(b);
 
         act.intsC.AddRange(dds.GetHintUnits());
 
-		dds.move(indF0);
+		dds.move(btnInd);
 
 
 		setSq(0, false);
 		setSq(1, false);
 		setSq(2, false);
 		// Clear all three squares, then light only the one for the last switch type.
-		setSq(dds.swich_lastType, true);
+		setSq(dds.switch_lastType, true);
 
 		if(dds.checkValues()){
 			SetLevelComplete();
@@ -71,10 +71,10 @@ public class DyeDotSimple0 : LevelBase
 	}
 
 	protected override void UnexecuteAction(AtmicAction act){
-		int indF0 = act.indF0;
+		int btnInd = act.btnInd;
 
 		
-		dds.swich_lastType = act.selectedInd;
+		dds.switch_lastType = act.selectedInd;
 		dds.switch_used = act.intSp1;
 
 		dds.set_setup(act.ints.ToArray(), act.intsB.ToArray());
@@ -85,19 +85,19 @@ public class DyeDotSimple0 : LevelBase
 		setSq(1, false);
 		setSq(2, false);
 		// A negative stored type means no switch had been made, so every square stays off.
-		if(dds.swich_lastType >= 0){
-			setSq(dds.swich_lastType, true);
+		if(dds.switch_lastType >= 0){
+			setSq(dds.switch_lastType, true);
 		}
 
 		// The old cursor is unhighlighted before the saved cursor is set and highlighted.
-		if(dds.cursorF0 >= 0){
-			dds.list_ringUnits[dds.cursorF0].setSel(false, true);
+		if(dds.cursor >= 0){
+			dds.list_ringUnits[dds.cursor].setSel(false, true);
 		}
 
-		dds.cursorF0 = act.intSp2;
+		dds.cursor = act.intSp2;
 
-		if(dds.cursorF0 >= 0){
-			dds.list_ringUnits[dds.cursorF0].setSel(true, true);
+		if(dds.cursor >= 0){
+			dds.list_ringUnits[dds.cursor].setSel(true, true);
 		}
 	}
 }

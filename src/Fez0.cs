@@ -43,10 +43,10 @@ public class Fez0 : LevelBase
 			checkLevelComplete();
 		}
 	}
-	public override void onButtonUp(int indF0){
-		base.onButtonUp(indF0);
+	public override void onButtonUp(int btnInd){
+		base.onButtonUp(btnInd);
 
-		fs.snap(indF0);
+		fs.snap(btnInd);
 	}
 
 	public override void prepareLevel(){

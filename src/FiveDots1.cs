@@ -17,22 +17,22 @@ public class FiveDots1 : LevelBase
 		simpleDot.SetSquare(2);
 	}
 
-	public override void onButtonUp(int indF0){
+	public override void onButtonUp(int btnInd){
 		// Does not call base.onButtonUp, unlike the DotTower levels.
 		AtmicAction a = new AtmicAction();
-        a.indF0 = indF0;
+        a.btnInd = btnInd;
         PushAction(a);
 	}
 
 	protected override void ExecuteAction(AtmicAction act){
-		int indF0 = act.indF0;
+		int btnInd = act.btnInd;
 		
 		// All dot values are saved before the change, so undo can restore them by index.
 		for(int i = 0; i < simpleDot.dots.Count; i++){
             act.bools.Add(simpleDot.dots[i].value);    
         }
 
-		switch(indF0){
+		switch(btnInd){
 			
 			case 0:
 				simpleDot.FlipDot(0);
@@ -68,7 +68,7 @@ public class FiveDots1 : LevelBase
 	}
 
 	protected override void UnexecuteAction(AtmicAction act){
-		int indF0 = act.indF0;
+		int btnInd = act.btnInd;
 
 		for(int i = 0; i < simpleDot.dots.Count; i++){
             simpleDot.dots[i].SetState(act.bools[i]);    

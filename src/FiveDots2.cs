@@ -18,20 +18,20 @@ public class FiveDots2 : LevelBase
 	}
 
 	bool tpValue;
-	public override void onButtonUp(int indF0){
+	public override void onButtonUp(int btnInd){
 		AtmicAction a = new AtmicAction();
-        a.indF0 = indF0;
+        a.btnInd = btnInd;
         PushAction(a);
 	}
 
 	protected override void ExecuteAction(AtmicAction act){
-		int indF0 = act.indF0;
+		int btnInd = act.btnInd;
 		
 		for(int i = 0; i < 5; i++){
             act.bools.Add(simpleDot.getDot(i).value);    
         }
 
-		switch(indF0){
+		switch(btnInd){
 			
 			case 0:
 				// Dot 0 is kept before the shift overwrites it and then wraps to index 4. Example:
@@ -75,10 +75,10 @@ public class FiveDots2 : LevelBase
 	}
 
 	/// <summary>
-	/// Undo restores all five saved values; indF0 is not needed.
+	/// Undo restores all five saved values; btnInd is not needed.
 	/// </summary>
 	protected override void UnexecuteAction(AtmicAction act){
-		int indF0 = act.indF0;
+		int btnInd = act.btnInd;
 
 		for(int i = 0; i < 5; i++){
             simpleDot.getDot(i).SetState(act.bools[i]);    

@@ -19,20 +19,20 @@ public class FiveDots4 : LevelBase
 		simpleDot.SetSquare(2);
 	}
 
-	public override void onButtonUp(int indF0){
+	public override void onButtonUp(int btnInd){
 		AtmicAction a = new AtmicAction();
-        a.indF0 = indF0;
+        a.btnInd = btnInd;
         PushAction(a);
 	}
 
 	protected override void ExecuteAction(AtmicAction act){
-		int indF0 = act.indF0;
+		int btnInd = act.btnInd;
 		
 		for(int i = 0; i < 5; i++){
             act.bools.Add(simpleDot.getDot(i).value);    
         }
 
-		switch(indF0){
+		switch(btnInd){
 			
 			case 0:
 				
@@ -72,7 +72,7 @@ public class FiveDots4 : LevelBase
 	}
 
 	protected override void UnexecuteAction(AtmicAction act){
-		int indF0 = act.indF0;
+		int btnInd = act.btnInd;
 
 		for(int i = 0; i < 5; i++){
             simpleDot.getDot(i).SetState(act.bools[i]);    

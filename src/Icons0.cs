@@ -31,9 +31,9 @@ public class Icons0 : LevelBase
 
 
 
-	public override void onButtonUp(int indF0){
+	public override void onButtonUp(int btnInd){
 		// The morph runs even after all targets are found; only the progress check stops.
-		iconS.doMorph(indF0);
+		iconS.doMorph(btnInd);
 
 		if(progress >= answers.Length){
 			return;

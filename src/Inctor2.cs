@@ -17,7 +17,7 @@ public struct Inctor2
     /// <summary>
     /// Each part becomes its sign: (3, -2) gives (1, -1).
     /// </summary>
-    public void Immornalize()
+    public void Normalize()
     {
         x = System.Math.Sign(x);
         y = System.Math.Sign(y);

@@ -66,34 +66,34 @@ public class LevelBase : MonoBehaviour
         gameObject.SetActive(false);
     }
 
-    public virtual void onButtonDown(int indF0)
+    public virtual void onButtonDown(int btnInd)
     {
-        btnDown[indF0] = true;
+        btnDown[btnInd] = true;
     }
 
-    public virtual void onButtonUp(int indF0)
+    public virtual void onButtonUp(int btnInd)
     {
-        btnDown[indF0] = false;
+        btnDown[btnInd] = false;
     }
 
-    public void setOn(int indF0)
+    public void setOn(int btnInd)
     {
-        if (!lights[indF0])
-            LevelManager.self.btns[indF0].JumpALittle();
-        lights[indF0] = true;
-        showLight(indF0);
+        if (!lights[btnInd])
+            LevelManager.self.btns[btnInd].JumpALittle();
+        lights[btnInd] = true;
+        showLight(btnInd);
     }
 
-    public void setOff(int indF0)
+    public void setOff(int btnInd)
     {
-        lights[indF0] = false;
-        showLight(indF0);
+        lights[btnInd] = false;
+        showLight(btnInd);
     }
 
-    public void flip(int indF0)
+    public void flip(int btnInd)
     {
-        if (lights[indF0]) setOff(indF0);
-        else setOn(indF0);
+        if (lights[btnInd]) setOff(btnInd);
+        else setOn(btnInd);
     }
 
     public void setOnAll()
@@ -106,14 +106,14 @@ public class LevelBase : MonoBehaviour
         for (int i = 0; i < 3; i++) setOff(i);
     }
 
-    void showLight(int indF0)
+    void showLight(int btnInd)
     {
-        LevelManager.self.btns[indF0].sr_bg.color = lights[indF0] ? Color.white : new Color(1, 1, 1, 0.4f);
+        LevelManager.self.btns[btnInd].sr_bg.color = lights[btnInd] ? Color.white : new Color(1, 1, 1, 0.4f);
     }
 
-    public void setSq(int indF0, bool value)
+    public void setSq(int btnInd, bool value)
     {
-        LevelManager.self.btns[indF0].SetSq(value);
+        LevelManager.self.btns[btnInd].SetSq(value);
     }
 
     public void setBG(Color color, float time)
@@ -183,7 +183,7 @@ public class LevelBase : MonoBehaviour
     {
     }
 
-    public virtual void AutoSolveInput(int indF0)
+    public virtual void AutoSolveInput(int btnInd)
     {
     }
 

@@ -336,11 +336,11 @@ public class LevelManager : MonoBehaviour
 
 
 
-	public LevelBase getLevelObject(int indF0)
+	public LevelBase getLevelObject(int ind)
 	{
 		// Indexes past the end give null; negative ones throw.
-		if (indF0 > levelObjects.Count - 1) return null;
-		return levelObjects[indF0];
+		if (ind > levelObjects.Count - 1) return null;
+		return levelObjects[ind];
 	}
 
 

@@ -6,12 +6,12 @@ using System;
 /// </summary>
 public class LittleStreamReader
 {
-	private byte[] insideBtyes;
+	private byte[] insideBytes;
 	public int cursor;
 
 	public LittleStreamReader(ref byte[] bytes)
 	{
-		this.insideBtyes = bytes;
+		this.insideBytes = bytes;
 		this.cursor = 0;
 	}
 
@@ -21,36 +21,36 @@ public class LittleStreamReader
 	/// </summary>
 	public bool Read(out bool value)
 	{
-		if ((long)this.insideBtyes.Length < (long)(this.cursor + 1))
+		if ((long)this.insideBytes.Length < (long)(this.cursor + 1))
 		{
 			value = false;
 			return false;
 		}
-		value = BitConverter.ToBoolean (this.insideBtyes, this.cursor);
+		value = BitConverter.ToBoolean (this.insideBytes, this.cursor);
 		this.cursor++;
 		return true;
 	}
 
 	public bool Read(out int value)
 	{
-		if ((long)this.insideBtyes.Length < (long)(this.cursor + 4))
+		if ((long)this.insideBytes.Length < (long)(this.cursor + 4))
 		{
 			value = 0;
 			return false;
 		}
-		value = BitConverter.ToInt32 (this.insideBtyes, this.cursor);
+		value = BitConverter.ToInt32 (this.insideBytes, this.cursor);
 		this.cursor += 4;
 		return true;
 	}
 
 	public bool Read(out float value)
 	{
-		if ((long)this.insideBtyes.Length < (long)(this.cursor + 4))
+		if ((long)this.insideBytes.Length < (long)(this.cursor + 4))
 		{
 			value = 0f;
 			return false;
 		}
-		value = BitConverter.ToSingle (this.insideBtyes, this.cursor);
+		value = BitConverter.ToSingle (this.insideBytes, this.cursor);
 		this.cursor += 4;
 		return true;
 	}
@@ -58,23 +58,23 @@ public class LittleStreamReader
 	public bool Read(out string value)
 	{
 		string text = "";
-		if ((long)this.insideBtyes.Length < (long)(this.cursor + 4))
+		if ((long)this.insideBytes.Length < (long)(this.cursor + 4))
 		{
 			value = "";
 			return false;
 		}
-		int num = BitConverter.ToInt32 (this.insideBtyes, this.cursor);
+		int num = BitConverter.ToInt32 (this.insideBytes, this.cursor);
 		// Cursor moves past the length even if the string body then fails the check.
 		this.cursor += 4;
 		// Checks that the body of num units, 2 bytes each, fits before reading.
-		if ((float)this.insideBtyes.Length < (float)this.cursor + (float)num * 2f)
+		if ((float)this.insideBytes.Length < (float)this.cursor + (float)num * 2f)
 		{
 			value = "";
 			return false;
 		}
 		for (int i = 0; i < num; i++)
 		{
-			char c = BitConverter.ToChar (this.insideBtyes, this.cursor);
+			char c = BitConverter.ToChar (this.insideBytes, this.cursor);
 			this.cursor += 2;
 			text += c.ToString ();
 		}

@@ -8,7 +8,7 @@ public class Mirror0 : LevelBase
 {
 	MirrorScript ms;
 	
-	int cursorPosF0;//from 0-7
+	int cursorPos;//from 0-7
 
 	public const int TOTAL_NUM = 8;
 
@@ -35,7 +35,7 @@ public class Mirror0 : LevelBase
 			ms.initAdd(initSeqInt[i]);
 			
 			if(initSeqInt[i] == 0 ){
-				cursorPosF0 = i;
+				cursorPos = i;
 			}
 		}
 
@@ -58,15 +58,15 @@ public class Mirror0 : LevelBase
 
 		return true;
 	}
-	public override void onButtonUp(int indF0){
+	public override void onButtonUp(int btnInd){
 		AtmicAction a = new AtmicAction();
-        a.indF0 = indF0;
+        a.btnInd = btnInd;
         PushAction(a);
 
 	}
 
 	protected override void ExecuteAction(AtmicAction act){
-		int indF0 = act.indF0;
+		int btnInd = act.btnInd;
 		
 		for(int i = 0; i < ms.list_stat.Count; i++){
 			
@@ -76,22 +76,22 @@ public class Mirror0 : LevelBase
             act.ints.Add(val);
         }
 
-        act.selectedInd = cursorPosF0;
+        act.selectedInd = cursorPos;
 
-		switch(indF0){
+		switch(btnInd){
 			
 			case 0: //swap left
 				// Swap left only when there is a tile on the left; at index 0 the press changes
 				// nothing but is still recorded.
-				if(cursorPosF0 >= 1){
+				if(cursorPos >= 1){
 
-					ms.swapPlace(cursorPosF0-1, cursorPosF0);
-					cursorPosF0 --;
+					ms.swapPlace(cursorPos-1, cursorPos);
+					cursorPos --;
 				}
 				break;
 
 			case 1:
-				ms.doMirror(cursorPosF0, 1);
+				ms.doMirror(cursorPos, 1);
 				
 
 				break;
@@ -99,11 +99,11 @@ public class Mirror0 : LevelBase
 			case 2:
 
 				//swap right
-				if(cursorPosF0 < ms.list_stat.Count - 1){
+				if(cursorPos < ms.list_stat.Count - 1){
 
 					
-					ms.swapPlace(cursorPosF0+1, cursorPosF0);
-					cursorPosF0 ++;
+					ms.swapPlace(cursorPos+1, cursorPos);
+					cursorPos ++;
 				}
 				break;
 
@@ -115,13 +115,13 @@ public class Mirror0 : LevelBase
 	}
 
 	protected override void UnexecuteAction(AtmicAction act){
-		int indF0 = act.indF0;
+		int btnInd = act.btnInd;
 
 		for(int i = 0; i < ms.list_stat.Count; i++){
             ms.SetValue(i, act.ints[i]);    
         }
 
         // Only tile values and the cursor are restored; tile screen layout is left to SetValue.
-        cursorPosF0 = act.selectedInd;
+        cursorPos = act.selectedInd;
 	}
 }

@@ -7,7 +7,7 @@ public class Mirror1 : LevelBase
 {
 	MirrorScript ms;
 	
-	int cursorPosF0;//from 0-7
+	int cursorPos;//from 0-7
 
 	public const int TOTAL_NUM = 8;
 
@@ -34,7 +34,7 @@ public class Mirror1 : LevelBase
 			ms.initAdd(initSeqInt[i]);
 			
 			if(initSeqInt[i] == 0 ){
-				cursorPosF0 = i;
+				cursorPos = i;
 			}
 		}
 
@@ -56,15 +56,15 @@ public class Mirror1 : LevelBase
 
 		return true;
 	}
-	public override void onButtonUp(int indF0){
+	public override void onButtonUp(int btnInd){
 		AtmicAction a = new AtmicAction();
-        a.indF0 = indF0;
+        a.btnInd = btnInd;
         PushAction(a);
 
 	}
 
 	protected override void ExecuteAction(AtmicAction act){
-		int indF0 = act.indF0;
+		int btnInd = act.btnInd;
 		
 		for(int i = 0; i < ms.list_stat.Count; i++){
 			
@@ -74,15 +74,15 @@ public class Mirror1 : LevelBase
             act.ints.Add(val);
         }
 
-        act.selectedInd = cursorPosF0;
+        act.selectedInd = cursorPos;
 
-		switch(indF0){
+		switch(btnInd){
 			
 			case 0: //swap left
-				if(cursorPosF0 >= 1){
+				if(cursorPos >= 1){
 
-					ms.swapPlace(cursorPosF0-1, cursorPosF0);
-					cursorPosF0 --;
+					ms.swapPlace(cursorPos-1, cursorPos);
+					cursorPos --;
 				}
 				break;
 
@@ -90,20 +90,20 @@ public class Mirror1 : LevelBase
 
 				// maxWay is the distance to the nearer edge. Example: a cursor at 2 gives min(5,
 				// 2) = 2, so distances 1 and 2 are mirrored.
-				int maxWay = Mathf.Min(7 - cursorPosF0, cursorPosF0);
+				int maxWay = Mathf.Min(7 - cursorPos, cursorPos);
 				for(int i = 1; i <= maxWay; i++){
-					ms.doMirror(cursorPosF0, i);
+					ms.doMirror(cursorPos, i);
 				}
 				break;
 
 			case 2:
 
 				//swap right
-				if(cursorPosF0 < ms.list_stat.Count - 1){
+				if(cursorPos < ms.list_stat.Count - 1){
 
 					
-					ms.swapPlace(cursorPosF0+1, cursorPosF0);
-					cursorPosF0 ++;
+					ms.swapPlace(cursorPos+1, cursorPos);
+					cursorPos ++;
 				}
 				break;
 
@@ -115,13 +115,13 @@ public class Mirror1 : LevelBase
 	}
 
 	protected override void UnexecuteAction(AtmicAction act){
-		int indF0 = act.indF0;
+		int btnInd = act.btnInd;
 
 		for(int i = 0; i < ms.list_stat.Count; i++){
             ms.SetValue(i, act.ints[i]);    
         }
 
         // The saved cursor comes back with the saved values, keeping it on the same tile.
-        cursorPosF0 = act.selectedInd;
+        cursorPos = act.selectedInd;
 	}
 }

@@ -8,7 +8,7 @@ public class Mirror2 : LevelBase
 {
 	MirrorScript ms;
 	
-	int cursorPosF0;//from 0-7
+	int cursorPos;//from 0-7
 
 	public const int TOTAL_NUM = 8;
 
@@ -35,7 +35,7 @@ public class Mirror2 : LevelBase
 			ms.initAdd(initSeqInt[i]);
 			
 			if(initSeqInt[i] == 0 ){
-				cursorPosF0 = i;
+				cursorPos = i;
 			}
 		}
 
@@ -57,15 +57,15 @@ public class Mirror2 : LevelBase
 
 		return true;
 	}
-	public override void onButtonUp(int indF0){
+	public override void onButtonUp(int btnInd){
 		AtmicAction a = new AtmicAction();
-        a.indF0 = indF0;
+        a.btnInd = btnInd;
         PushAction(a);
 
 	}
 
 	protected override void ExecuteAction(AtmicAction act){
-		int indF0 = act.indF0;
+		int btnInd = act.btnInd;
 		
 		for(int i = 0; i < ms.list_stat.Count; i++){
 			
@@ -75,15 +75,15 @@ public class Mirror2 : LevelBase
             act.ints.Add(val);
         }
 
-        act.selectedInd = cursorPosF0;
+        act.selectedInd = cursorPos;
 
-		switch(indF0){
+		switch(btnInd){
 			
 			case 0: //swap left
-				if(cursorPosF0 >= 1){
+				if(cursorPos >= 1){
 
-					ms.swapPlace(cursorPosF0-1, cursorPosF0);
-					cursorPosF0 --;
+					ms.swapPlace(cursorPos-1, cursorPos);
+					cursorPos --;
 				}
 				break;
 
@@ -91,24 +91,24 @@ public class Mirror2 : LevelBase
 
 				// The left run 0..cursor-1 is used only when it holds at least two tiles, so it
 				// needs cursor > 1.
-				if(cursorPosF0 > 1){
-					ms.FlowReverse(0, cursorPosF0-1);
+				if(cursorPos > 1){
+					ms.FlowReverse(0, cursorPos-1);
 				}
 
 				// The right run cursor+1..7 likewise needs two tiles, so it needs cursor < 6.
-				if(cursorPosF0 < 6){
-					ms.Flow(cursorPosF0 + 1, 7);
+				if(cursorPos < 6){
+					ms.Flow(cursorPos + 1, 7);
 				}
 				break;
 
 			case 2:
 
 				//swap right
-				if(cursorPosF0 < ms.list_stat.Count - 1){
+				if(cursorPos < ms.list_stat.Count - 1){
 
 					
-					ms.swapPlace(cursorPosF0+1, cursorPosF0);
-					cursorPosF0 ++;
+					ms.swapPlace(cursorPos+1, cursorPos);
+					cursorPos ++;
 				}
 				break;
 
@@ -120,13 +120,13 @@ public class Mirror2 : LevelBase
 	}
 
 	protected override void UnexecuteAction(AtmicAction act){
-		int indF0 = act.indF0;
+		int btnInd = act.btnInd;
 
 		for(int i = 0; i < ms.list_stat.Count; i++){
             ms.SetValue(i, act.ints[i]);    
         }
 
         // Undo puts back the saved values and cursor taken before the move.
-        cursorPosF0 = act.selectedInd;
+        cursorPos = act.selectedInd;
 	}
 }

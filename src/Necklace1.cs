@@ -36,16 +36,16 @@ public class Necklace1 : LevelBase {
 		ns.addUnit(9,0);
 	}
 
-	public override void onButtonUp(int indF0) {
-		base.onButtonUp(indF0);
+	public override void onButtonUp(int btnInd) {
+		base.onButtonUp(btnInd);
 
 		AtmicAction act = new AtmicAction();
-		act.indF0 = indF0;
+		act.btnInd = btnInd;
 		PushAction(act);
 	}
 
 	protected override void ExecuteAction(AtmicAction act) {
-		int indF0 = act.indF0;
+		int btnInd = act.btnInd;
 
 		// Snapshot of unit types per slot, with -1 marking an empty slot, taken before the move.
 		for(int i=0;i<ns.units.Length;i++) {
@@ -57,7 +57,7 @@ public class Necklace1 : LevelBase {
 			}
 		}
 
-		switch(indF0) {
+		switch(btnInd) {
 		case 0:
 			ns.moveRing(-1);
 			break;
@@ -71,6 +71,6 @@ public class Necklace1 : LevelBase {
 	}
 
 	protected override void UnexecuteAction(AtmicAction act) {
-		int indF0 = act.indF0;
+		int btnInd = act.btnInd;
 	}
 }

@@ -40,10 +40,10 @@ public class Necklace2 : LevelBase {
 		}
 	}
 
-	public override void onButtonUp(int indF0) {
-		base.onButtonUp(indF0);
+	public override void onButtonUp(int btnInd) {
+		base.onButtonUp(btnInd);
 
-		switch(indF0) {
+		switch(btnInd) {
 		case 0:
 			if(is_pushing) {
 				// The ring turns only if push reports success, so a blocked push leaves both

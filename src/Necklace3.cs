@@ -36,15 +36,15 @@ public class Necklace3 : LevelBase {
 
 	}
 
-	public override void onButtonUp(int indF0) {
-		base.onButtonUp(indF0);
+	public override void onButtonUp(int btnInd) {
+		base.onButtonUp(btnInd);
 
 		// The action is pushed, then the move runs here in onButtonUp.
 		AtmicAction act = new AtmicAction();
-		act.indF0 = indF0;
+		act.btnInd = btnInd;
 		PushAction(act);
 
-		switch(indF0) {
+		switch(btnInd) {
 		case 0:
 			ns.moveRing(-1);
 			break;

@@ -27,14 +27,14 @@ public class Necklace4 : LevelBase {
 		ns.addUnit(5,1);
 	}
 
-	public override void onButtonUp(int indF0) {
-		base.onButtonUp(indF0);
+	public override void onButtonUp(int btnInd) {
+		base.onButtonUp(btnInd);
 
 		AtmicAction act = new AtmicAction();
-		act.indF0 = indF0;
+		act.btnInd = btnInd;
 		PushAction(act);
 
-		switch(indF0) {
+		switch(btnInd) {
 		case 0:
 			ns.moveRing(-1);
 			break;

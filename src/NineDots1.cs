@@ -19,21 +19,21 @@ public class NineDots1 : LevelBase {
 		nd.SetDot(2,2,true);
 	}
 
-	public override void onButtonUp(int indF0) {
+	public override void onButtonUp(int btnInd) {
 		AtmicAction act = new AtmicAction();
-		act.indF0 = indF0;
+		act.btnInd = btnInd;
 		PushAction(act);
 	}
 
 	protected override void ExecuteAction(AtmicAction act) {
-		int indF0 = act.indF0;
+		int btnInd = act.btnInd;
 
 		// Saves every dot value before the move so UnexecuteAction can restore the whole grid.
 		for(int i=0;i<nd.dots.Count;i++) {
 			act.bools.Add(nd.values[i]);
 		}
 
-		switch(indF0) {
+		switch(btnInd) {
 		case 0:
 			nd.FlipDot(0,0);
 			nd.FlipDot(1,0);
@@ -53,7 +53,7 @@ public class NineDots1 : LevelBase {
 	}
 
 	protected override void UnexecuteAction(AtmicAction act) {
-		int indF0 = act.indF0;
+		int btnInd = act.btnInd;
 		for(int i=0;i<nd.dots.Count;i++) {
 			// Restores by flat index, in the same order the values were saved.
 			nd.SetDot(i,act.bools[i]);

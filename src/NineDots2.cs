@@ -19,21 +19,21 @@ public class NineDots2 : LevelBase {
 		nd.SetDot(2,1,true);
 	}
 
-	public override void onButtonUp(int indF0) {
+	public override void onButtonUp(int btnInd) {
 		AtmicAction act = new AtmicAction();
-		act.indF0 = indF0;
+		act.btnInd = btnInd;
 		PushAction(act);
 	}
 
 	protected override void ExecuteAction(AtmicAction act) {
-		int indF0 = act.indF0;
+		int btnInd = act.btnInd;
 
 		// Full grid snapshot taken before any change, matching the restore order below.
 		for(int i=0;i<nd.dots.Count;i++) {
 			act.bools.Add(nd.values[i]);
 		}
 
-		switch(indF0) {
+		switch(btnInd) {
 		case 0:
 			nd.GlobalMove(1,0);
 			break;
@@ -52,7 +52,7 @@ public class NineDots2 : LevelBase {
 	}
 
 	protected override void UnexecuteAction(AtmicAction act) {
-		int indF0 = act.indF0;
+		int btnInd = act.btnInd;
 
 		for(int i=0;i<nd.dots.Count;i++) {
 			nd.SetDot(i,act.bools[i]);

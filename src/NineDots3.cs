@@ -16,21 +16,21 @@ public class NineDots3 : LevelBase {
 		nd.setUp();
 	}
 
-	public override void onButtonUp(int indF0) {
+	public override void onButtonUp(int btnInd) {
 		AtmicAction act = new AtmicAction();
-		act.indF0 = indF0;
+		act.btnInd = btnInd;
 		PushAction(act);
 	}
 
 	protected override void ExecuteAction(AtmicAction act) {
-		int indF0 = act.indF0;
+		int btnInd = act.btnInd;
 
 		// Snapshot first, because SwapDot3 and FlipDot change values in place.
 		for(int i=0;i<nd.dots.Count;i++) {
 			act.bools.Add(nd.values[i]);
 		}
 
-		switch(indF0) {
+		switch(btnInd) {
 		case 0:
 			// The two SwapDot3 calls touch disjoint triples, so their order does not matter.
 			nd.SwapDot3(8,7,6);
@@ -52,7 +52,7 @@ public class NineDots3 : LevelBase {
 	}
 
 	protected override void UnexecuteAction(AtmicAction act) {
-		int indF0 = act.indF0;
+		int btnInd = act.btnInd;
 		for(int i=0;i<nd.dots.Count;i++) {
 			nd.SetDot(i,act.bools[i]);
 		}

@@ -70,16 +70,16 @@ public class NumFlow0 : LevelBase {
 		nums [ind2].tm_num.text = "" + btnNumbers [ind2];
 	}
 
-	public override void onButtonUp(int indF0) {
-		base.onButtonUp(indF0);
+	public override void onButtonUp(int btnInd) {
+		base.onButtonUp(btnInd);
 
 		AtmicAction act = new AtmicAction();
-		act.indF0 = indF0;
+		act.btnInd = btnInd;
 		PushAction(act);
 	}
 
 	protected override void ExecuteAction(AtmicAction act) {
-		int indF0 = act.indF0;
+		int btnInd = act.btnInd;
 
 		// Values saved before flows so undo restores them all at once.
 		for(int i=0;i<btnNumbers.Length;i++) {
@@ -87,18 +87,18 @@ public class NumFlow0 : LevelBase {
 		}
 
 
-		switch(indF0) {
+		switch(btnInd) {
 		case 0:
 			// Both flows of a button run in one action and are undone together.
-			flow(0,2,indF0);
-			flow(3,1,indF0);
+			flow(0,2,btnInd);
+			flow(3,1,btnInd);
 			break;
 		case 1:
-			flow(2,3,indF0);
-			flow(2,1,indF0);
+			flow(2,3,btnInd);
+			flow(2,1,btnInd);
 			break;
 		case 2:
-			flow(1,0,indF0);
+			flow(1,0,btnInd);
 			break;
 		}
 		if (checkAnswer ()) {
@@ -107,7 +107,7 @@ public class NumFlow0 : LevelBase {
 	}
 
 	protected override void UnexecuteAction(AtmicAction act) {
-		int indF0 = act.indF0;
+		int btnInd = act.btnInd;
 
 		for(int i=0;i<btnNumbers.Length;i++) {
 			// Labels are rewritten from the restored values without a flow animation.

@@ -69,7 +69,7 @@ public class NumFlow1 : LevelBase {
 		return true;
 	}
 
-	void flow(int ind1,int ind2,int indF0) {
+	void flow(int ind1,int ind2,int btnInd) {
 		// Reversal applies only when the level manager is in debug mode and debug_reverse is set.
 		if (LevelManager.self.debugMode) {
 			if (debug_reverse) {
@@ -82,44 +82,44 @@ public class NumFlow1 : LevelBase {
 		// One unit leaves ind1 and one arrives at ind2, so the sum of all numbers stays the same.
 		btnNumbers [ind1]--;
 		btnNumbers [ind2]++;
-		flowS.GenFlow(nums[ind1].gameObject,nums[ind2].gameObject,indF0);
+		flowS.GenFlow(nums[ind1].gameObject,nums[ind2].gameObject,btnInd);
 		nums [ind1].tm_num.text = "" + btnNumbers [ind1];
 		nums [ind2].tm_num.text = "" + btnNumbers [ind2];
 	}
 
-	public override void onButtonUp(int indF0) {
-		base.onButtonUp(indF0);
+	public override void onButtonUp(int btnInd) {
+		base.onButtonUp(btnInd);
 
 		AtmicAction act = new AtmicAction();
-		act.indF0 = indF0;
+		act.btnInd = btnInd;
 		PushAction(act);
 	}
 
 	protected override void ExecuteAction(AtmicAction act) {
-		int indF0 = act.indF0;
+		int btnInd = act.btnInd;
 
 		for(int i=0;i<btnNumbers.Length;i++) {
 			act.ints.Add(btnNumbers[i]);
 		}
 
 
-		switch(indF0) {
+		switch(btnInd) {
 		case 0:
 			// Button 0 runs four flows in one action, so one undo reverts all four.
-			flow(2,1,indF0);
-			flow(3,0,indF0);
-			flow(3,4,indF0);
-			flow(5,4,indF0);
+			flow(2,1,btnInd);
+			flow(3,0,btnInd);
+			flow(3,4,btnInd);
+			flow(5,4,btnInd);
 			break;
 		case 1:
 			// Node 1 gives to three nodes, dropping by 3 per press.
-			flow(1,3,indF0);
-			flow(1,4,indF0);
-			flow(1,5,indF0);
+			flow(1,3,btnInd);
+			flow(1,4,btnInd);
+			flow(1,5,btnInd);
 			break;
 		case 2:
-			flow(4,2,indF0);
-			flow(0,1,indF0);
+			flow(4,2,btnInd);
+			flow(0,1,btnInd);
 			break;
 		}
 		if (checkAnswer ()) {

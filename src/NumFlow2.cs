@@ -69,7 +69,7 @@ public class NumFlow2 : LevelBase {
 		return true;
 	}
 
-	void flow(int ind1,int ind2,int indF0) {
+	void flow(int ind1,int ind2,int btnInd) {
 		if (LevelManager.self.debugMode) {
 			if (debug_reverse) {
 				int tmp = ind1;
@@ -79,21 +79,21 @@ public class NumFlow2 : LevelBase {
 		}
 		btnNumbers [ind1]--;
 		btnNumbers [ind2]++;
-		flowS.GenFlow(nums[ind1].gameObject,nums[ind2].gameObject,indF0);
+		flowS.GenFlow(nums[ind1].gameObject,nums[ind2].gameObject,btnInd);
 		nums [ind1].tm_num.text = "" + btnNumbers [ind1];
 		nums [ind2].tm_num.text = "" + btnNumbers [ind2];
 	}
 
-	public override void onButtonUp(int indF0) {
-		base.onButtonUp(indF0);
+	public override void onButtonUp(int btnInd) {
+		base.onButtonUp(btnInd);
 
 		AtmicAction act = new AtmicAction();
-		act.indF0 = indF0;
+		act.btnInd = btnInd;
 		PushAction(act);
 	}
 
 	protected override void ExecuteAction(AtmicAction act) {
-		int indF0 = act.indF0;
+		int btnInd = act.btnInd;
 
 		for(int i=0;i<btnNumbers.Length;i++) {
 			act.ints.Add(btnNumbers[i]);
@@ -101,31 +101,31 @@ public class NumFlow2 : LevelBase {
 		// rotateSlot is saved with the values so undo also turns the pointer back.
 		act.intSp1 = rotateSlot;
 
-		switch(indF0) {
+		switch(btnInd) {
 		case 0:
-			flow(0,1,indF0);
-			flow(2,3,indF0);
+			flow(0,1,btnInd);
+			flow(2,3,btnInd);
 			break;
 		case 1:
-			flow(0,3,indF0);
+			flow(0,3,btnInd);
 			// The target of node 4 follows the pointer: slot 0 sends to node 0, 1 to node 1, 2 to
 			// node 2.
 			switch(rotateSlot){
 			case 0:
-				flow(4,0,indF0);
+				flow(4,0,btnInd);
 				break;
 			case 1:
-				flow(4,1,indF0);
+				flow(4,1,btnInd);
 				break;
 			case 2:
-				flow(4,2,indF0);
+				flow(4,2,btnInd);
 				break;
 			}
 
 			break;
 		case 2:
-			flow(1,2,indF0);
-			flow(3,4,indF0);
+			flow(1,2,btnInd);
+			flow(3,4,btnInd);
 			// Slot wraps 0 to 1 to 2 to 0; the pointer turns 120 degrees per slot, so slot 2
 			// points at -240.
 			rotateSlot++;

@@ -9,7 +9,7 @@ public class NumFlowScript : MonoBehaviour {
     public GameObject tp_link;
     public GameObject tp_flow;
     // One colour per button; links and flows take the colour of the button that runs them.
-    public Color[] colrs;
+    public Color[] colors;
 
     /// <summary>
     /// Places a node at pos; size points away from its links, and the label sits on that side.
@@ -31,8 +31,8 @@ public class NumFlowScript : MonoBehaviour {
         line.positionCount = 2;
         line.SetPosition(0, transform.position + from);
         line.SetPosition(1, transform.position + to);
-        line.startColor = colrs[colorInd];
-        line.endColor = colrs[colorInd];
+        line.startColor = colors[colorInd];
+        line.endColor = colors[colorInd];
     }
 
     /// <summary>
@@ -50,8 +50,8 @@ public class NumFlowScript : MonoBehaviour {
         line.positionCount = 2;
         line.SetPosition(0, Vector3.zero);
         line.SetPosition(1, to - from);
-        line.startColor = colrs[colorInd];
-        line.endColor = colrs[colorInd];
+        line.startColor = colors[colorInd];
+        line.endColor = colors[colorInd];
         return pivot;
     }
 
@@ -63,7 +63,7 @@ public class NumFlowScript : MonoBehaviour {
         var go = Instantiate(tp_flow, transform);
         go.SetActive(true);
         go.transform.position = from.transform.position;
-        go.GetComponent<SpriteRenderer>().color = colrs[colorInd];
+        go.GetComponent<SpriteRenderer>().color = colors[colorInd];
         go.transform.DOMove(to.transform.position, FLOW_TIME).OnComplete(() => {
             Destroy(go);
             to.transform.DOKill(true);

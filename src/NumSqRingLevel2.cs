@@ -18,11 +18,11 @@ public class NumSqRingLevel2 : LevelBase
         ss.Check();
     }
 
-    public override void onButtonUp(int indF0)
+    public override void onButtonUp(int btnInd)
     {
-        base.onButtonUp(indF0);
+        base.onButtonUp(btnInd);
         AtmicAction AA = new AtmicAction();
-        AA.indF0 = indF0;
+        AA.btnInd = btnInd;
         PushAction(AA);
     }
 
@@ -31,7 +31,7 @@ public class NumSqRingLevel2 : LevelBase
 
         // Buttons 0 and 2 turn the ring opposite ways; other indices change nothing but still run
         // the check.
-        switch (act.indF0)
+        switch (act.btnInd)
         {
             case 0:
                 ss.RingLoop(true);

@@ -22,33 +22,33 @@ public class NumZero0 : LevelBase {
 		ss.setNum(2,btnNumbers[2]);
 	}
 
-	void stepNumber(int indF0,int add) {
-		btnNumbers[indF0]+=add;
+	void stepNumber(int btnInd,int add) {
+		btnNumbers[btnInd]+=add;
 		// Adding 100 before the modulo keeps a negative step in range: 0 - 1 gives 99 % 10 = 9.
-		btnNumbers[indF0] = (btnNumbers[indF0]+100)%10;
-		ss.setNum(indF0,btnNumbers[indF0]);
-		ss.shake(indF0);
-		if(btnNumbers[indF0] == 0) {
-			setOn(indF0);
+		btnNumbers[btnInd] = (btnNumbers[btnInd]+100)%10;
+		ss.setNum(btnInd,btnNumbers[btnInd]);
+		ss.shake(btnInd);
+		if(btnNumbers[btnInd] == 0) {
+			setOn(btnInd);
 		}
 		else{
-			setOff(indF0);
+			setOff(btnInd);
 		}
 	}
 
-	public override void onButtonUp(int indF0) {
+	public override void onButtonUp(int btnInd) {
 		AtmicAction act = new AtmicAction();
-		act.indF0 = indF0;
+		act.btnInd = btnInd;
 		PushAction(act);
 	}
 
 	protected override void ExecuteAction(AtmicAction act) {
-		int indF0 = act.indF0;
+		int btnInd = act.btnInd;
 		for(int i=0;i<btnNumbers.Length;i++) {
 			act.ints.Add(btnNumbers[i]);
 		}
 
-		switch(indF0) {
+		switch(btnInd) {
 		case 0:
 			stepNumber(0,1);
 			break;
@@ -69,7 +69,7 @@ public class NumZero0 : LevelBase {
 	}
 
 	protected override void UnexecuteAction(AtmicAction act) {
-		int indF0 = act.indF0;
+		int btnInd = act.btnInd;
 		for(int i=0;i<btnNumbers.Length;i++) {
 			// Undo restores the digits and sets each light again from its digit.
 			btnNumbers[i] = act.ints[i];
@@ -82,8 +82,8 @@ public class NumZero0 : LevelBase {
 	/// <summary>
 	/// Mirrors the digit rules of ExecuteAction without touching the display, for the auto solver.
 	/// </summary>
-	public override void AutoSolveInput(int indF0) {
-		switch(indF0) {
+	public override void AutoSolveInput(int btnInd) {
+		switch(btnInd) {
 		case 0:
 			btnNumbers [0] ++;
 			btnNumbers [0] = (btnNumbers [0] + 100) % 10;

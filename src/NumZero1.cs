@@ -27,29 +27,29 @@ public class NumZero1 : LevelBase {
 		return (res+circle*2)%circle;
 	}
 
-	void checkUp(int indF0) {
-		ss.setNum(indF0,btnNumbers[indF0]);
-		if(btnNumbers[indF0] == 0) {
-			setOn(indF0);
+	void checkUp(int btnInd) {
+		ss.setNum(btnInd,btnNumbers[btnInd]);
+		if(btnNumbers[btnInd] == 0) {
+			setOn(btnInd);
 		}
 		else{
-			setOff(indF0);
+			setOff(btnInd);
 		}
 	}
 
-	public override void onButtonUp(int indF0) {
+	public override void onButtonUp(int btnInd) {
 		AtmicAction act = new AtmicAction();
-		act.indF0 = indF0;
+		act.btnInd = btnInd;
 		PushAction(act);
 	}
 
 	protected override void ExecuteAction(AtmicAction act) {
-		int indF0 = act.indF0;
+		int btnInd = act.btnInd;
 		for(int i=0;i<btnNumbers.Length;i++) {
 			act.ints.Add(btnNumbers[i]);
 		}
 
-		switch(indF0) {
+		switch(btnInd) {
 		case 0:
 			btnNumbers[0]++;
 			btnNumbers[0] = circleNumber(btnNumbers[0],10);
@@ -86,7 +86,7 @@ public class NumZero1 : LevelBase {
 	}
 
 	protected override void UnexecuteAction(AtmicAction act) {
-		int indF0 = act.indF0;
+		int btnInd = act.btnInd;
 		for(int i=0;i<btnNumbers.Length;i++) {
 			btnNumbers[i] = act.ints[i];
 			checkUp(i);

@@ -27,45 +27,45 @@ public class NumZero2 : LevelBase {
 		return (res+circle*2)%circle;
 	}
 
-	void stepNumber(int indF0,int add) {
-		btnNumbers[indF0]+=add;
+	void stepNumber(int btnInd,int add) {
+		btnNumbers[btnInd]+=add;
 		// Adding 100 before the modulo wraps a step below zero to 9.
-		btnNumbers[indF0] = (btnNumbers[indF0]+100)%10;
-		ss.setNum(indF0,btnNumbers[indF0]);
-		ss.shake(indF0);
-		if(btnNumbers[indF0] == 0) {
-			setOn(indF0);
+		btnNumbers[btnInd] = (btnNumbers[btnInd]+100)%10;
+		ss.setNum(btnInd,btnNumbers[btnInd]);
+		ss.shake(btnInd);
+		if(btnNumbers[btnInd] == 0) {
+			setOn(btnInd);
 		}
 		else{
-			setOff(indF0);
+			setOff(btnInd);
 		}
 	}
 
-	void setNumber(int indF0,int value) {
-		btnNumbers[indF0] = value;
-		ss.setNum(indF0,btnNumbers[indF0]);
-		ss.shake(indF0);
-		if(btnNumbers[indF0] == 0) {
-			setOn(indF0);
+	void setNumber(int btnInd,int value) {
+		btnNumbers[btnInd] = value;
+		ss.setNum(btnInd,btnNumbers[btnInd]);
+		ss.shake(btnInd);
+		if(btnNumbers[btnInd] == 0) {
+			setOn(btnInd);
 		}
 		else{
-			setOff(indF0);
+			setOff(btnInd);
 		}
 	}
 
-	public override void onButtonUp(int indF0) {
+	public override void onButtonUp(int btnInd) {
 		AtmicAction act = new AtmicAction();
-		act.indF0 = indF0;
+		act.btnInd = btnInd;
 		PushAction(act);
 	}
 
 	protected override void ExecuteAction(AtmicAction act) {
-		int indF0 = act.indF0;
+		int btnInd = act.btnInd;
 		for(int i=0;i<btnNumbers.Length;i++) {
 			act.ints.Add(btnNumbers[i]);
 		}
 
-		switch(indF0) {
+		switch(btnInd) {
 		case 0:
 			stepNumber(0,1);
 			stepNumber(1,1);
@@ -93,7 +93,7 @@ public class NumZero2 : LevelBase {
 	}
 
 	protected override void UnexecuteAction(AtmicAction act) {
-		int indF0 = act.indF0;
+		int btnInd = act.btnInd;
 		for(int i=0;i<btnNumbers.Length;i++) {
 			btnNumbers[i] = act.ints[i];
 			ss.setNum(i,btnNumbers[i]);

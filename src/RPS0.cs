@@ -50,9 +50,9 @@ public class RPS0 : LevelBase
         winStreak = 0;
     }
 
-    public override void onButtonUp(int indF0)
+    public override void onButtonUp(int btnInd)
     {
-        base.onButtonUp(indF0);
+        base.onButtonUp(btnInd);
 
         // Presses that come between rounds are ignored and never recorded.
         if (! rs.readyForAnswer)
@@ -61,11 +61,11 @@ public class RPS0 : LevelBase
         }
 
         AtmicAction act = new AtmicAction();
-        act.indF0  = indF0;
+        act.btnInd  = btnInd;
 
         PushAction(act);
 
-        if (rs.playerAnswer(binding[indF0]))
+        if (rs.playerAnswer(binding[btnInd]))
         {
             winStreak++;
 

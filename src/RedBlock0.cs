@@ -26,12 +26,12 @@ public class RedBlock0 : LevelBase {
 		ps.CreateBGDots();
 	}
 
-	public override void onButtonUp (int indF0)
+	public override void onButtonUp (int btnInd)
 	{
-		base.onButtonUp (indF0);
+		base.onButtonUp (btnInd);
 
 		bool ans = false;
-		switch (indF0) {
+		switch (btnInd) {
 		case 0:
 			ans = ps.move (new Inctor2 (-1, 0));
 			break;
@@ -49,7 +49,7 @@ public class RedBlock0 : LevelBase {
 
 		if (ans) {
 			AtmicAction act = new AtmicAction();
-			act.indF0 = indF0;
+			act.btnInd = btnInd;
 			PushAction(act);
 			ps.autoPosOverallPos(0.5f);
 
@@ -76,12 +76,12 @@ public class RedBlock0 : LevelBase {
 public class RedBlock1 : LevelBase {
 	RedBlockScript ps;
 
-	public override void onButtonUp (int indF0)
+	public override void onButtonUp (int btnInd)
 	{
-		base.onButtonUp (indF0);
+		base.onButtonUp (btnInd);
 		
 		bool ans = false;
-		switch (indF0) {
+		switch (btnInd) {
 		case 0:
 			ans = ps.move (new Inctor2 (-1, 0));
 			break;
@@ -98,7 +98,7 @@ public class RedBlock1 : LevelBase {
 		
 		if (ans) {
 			AtmicAction act = new AtmicAction();
-			act.indF0 = indF0;
+			act.btnInd = btnInd;
 			PushAction(act);
 			ps.autoPosOverallPos(0.5f);
 

@@ -26,13 +26,13 @@ public class RedBlock2 : LevelBase
         ps.CreateBGDots();
     }
 
-    public override void onButtonUp(int indF0)
+    public override void onButtonUp(int btnInd)
     {
-        base.onButtonUp(indF0);
+        base.onButtonUp(btnInd);
 
         bool moved = false;
 
-        switch (indF0)
+        switch (btnInd)
         {
             case 0: moved = ps.move(new Inctor2(-1,0)); break;
             // Button 1 tries one vertical step first and falls back to the opposite one, so a
@@ -48,7 +48,7 @@ public class RedBlock2 : LevelBase
         if (moved)
         {
             AtmicAction act = new AtmicAction();
-            act.indF0 = indF0;
+            act.btnInd = btnInd;
 
             PushAction(act);
 

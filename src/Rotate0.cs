@@ -54,26 +54,26 @@ public class Rotate0 : LevelBase
         ps.RotateDot_Set(ind, values[ind] * cellValue, true);
     }
 
-    public override void onButtonDown(int indF0)
+    public override void onButtonDown(int btnInd)
     {
-        base.onButtonDown(indF0);
+        base.onButtonDown(btnInd);
 
-        ps.DotImgs[indF0].transform.localScale = new Vector3(1.05f,1.05f,1.05f);
+        ps.DotImgs[btnInd].transform.localScale = new Vector3(1.05f,1.05f,1.05f);
     }
 
-    public override void onButtonUp(int indF0)
+    public override void onButtonUp(int btnInd)
     {
-        base.onButtonUp(indF0);
+        base.onButtonUp(btnInd);
 
         AtmicAction act = new AtmicAction();
-        act.indF0 = indF0;
+        act.btnInd = btnInd;
 
         PushAction(act);
     }
 
     protected override void ExecuteAction(AtmicAction act)
     {
-        int i = act.indF0;
+        int i = act.btnInd;
 
         // The values are saved before the change, so undo can restore them as they were.
         act.ints.AddRange(values);
@@ -88,7 +88,7 @@ public class Rotate0 : LevelBase
 
     protected override void UnexecuteAction(AtmicAction act)
     {
-        int i = act.indF0;
+        int i = act.btnInd;
 
         values.Clear();
         values.AddRange(act.ints.ToArray());

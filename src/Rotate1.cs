@@ -54,19 +54,19 @@ public class Rotate1 : LevelBase
         ps.RotateDot_Set(ind, values[ind] * cellValue, (add >=0));
     }
 
-    public override void onButtonDown(int indF0)
+    public override void onButtonDown(int btnInd)
     {
-        base.onButtonDown(indF0);
+        base.onButtonDown(btnInd);
 
-        ps.DotImgs[indF0].transform.localScale = new Vector3(1.05f,1.05f,1.05f);
+        ps.DotImgs[btnInd].transform.localScale = new Vector3(1.05f,1.05f,1.05f);
     }
 
-    public override void onButtonUp(int indF0)
+    public override void onButtonUp(int btnInd)
     {
-        base.onButtonUp(indF0);
+        base.onButtonUp(btnInd);
 
         AtmicAction act = new AtmicAction();
-        act.indF0 = indF0;
+        act.btnInd = btnInd;
 
         PushAction(act);
 
@@ -77,7 +77,7 @@ public class Rotate1 : LevelBase
 
     protected override void ExecuteAction(AtmicAction act)
     {
-        int i = act.indF0;
+        int i = act.btnInd;
         // The values are saved before any change, so undo can restore all three dots.
         act.ints.AddRange(values);
 
@@ -117,7 +117,7 @@ public class Rotate1 : LevelBase
 
     protected override void UnexecuteAction(AtmicAction act)
     {
-        int i = act.indF0;
+        int i = act.btnInd;
 
         values.Clear();
         values.AddRange(act.ints.ToArray());

@@ -64,11 +64,11 @@ public class Rotate2 : LevelBase
         ps.RotateDot_Set(ind, values[ind] * cellValue, (add >=0));
     }
 
-    public override void onButtonDown(int indF0)
+    public override void onButtonDown(int btnInd)
     {
-        base.onButtonDown(indF0);
+        base.onButtonDown(btnInd);
 
-        if (indF0 == 0)
+        if (btnInd == 0)
         {
             ps.DotImgs[0].transform.localScale = new Vector3(1.05f,1.05f,1.05f);
             ps.DotImgs[1].transform.localScale = new Vector3(1.05f,1.05f,1.05f);
@@ -76,12 +76,12 @@ public class Rotate2 : LevelBase
         }
     }
 
-    public override void onButtonUp(int indF0)
+    public override void onButtonUp(int btnInd)
     {
-        base.onButtonUp(indF0);
+        base.onButtonUp(btnInd);
 
         AtmicAction act = new AtmicAction();
-        act.indF0 = indF0;
+        act.btnInd = btnInd;
 
         PushAction(act);
 
@@ -92,7 +92,7 @@ public class Rotate2 : LevelBase
 
     protected override void ExecuteAction(AtmicAction act)
     {
-        int i = act.indF0;
+        int i = act.btnInd;
         act.ints.AddRange(values);
         // Both toggles are saved with the values, since undo has to restore them as well.
         act.intSp1 = toggleB;
@@ -168,7 +168,7 @@ public class Rotate2 : LevelBase
 
     protected override void UnexecuteAction(AtmicAction act)
     {
-        int i = act.indF0;
+        int i = act.btnInd;
 
         values.Clear();
         values.AddRange(act.ints.ToArray());

@@ -45,16 +45,16 @@ public class RotateClickRight : LevelBase
         }
     }
 
-    public override void onButtonDown(int indF0)
+    public override void onButtonDown(int btnInd)
     {
-        base.onButtonDown(indF0);
+        base.onButtonDown(btnInd);
     }
 
-    public override void onButtonUp(int indF0)
+    public override void onButtonUp(int btnInd)
     {
-        base.onButtonUp(indF0);
+        base.onButtonUp(btnInd);
 
-        ps.autoRotateSpeed[indF0] = - ps.autoRotateSpeed[indF0];
+        ps.autoRotateSpeed[btnInd] = - ps.autoRotateSpeed[btnInd];
     }
    
     

@@ -49,31 +49,31 @@ public class RotateDelay0 : LevelBase
         }
     }
 
-    public override void onButtonDown(int indF0)
+    public override void onButtonDown(int btnInd)
     {
-        base.onButtonDown(indF0);
+        base.onButtonDown(btnInd);
         // Holding a button pauses that dot until the button is released.
-        ps.autoRotatePaused[indF0] = true ;
+        ps.autoRotatePaused[btnInd] = true ;
 
         // DOKill(true) completes the running tween first, so a fresh press does not blend with the
         // old scale.
-        ps.DotImgs[indF0].transform.DOKill(true);
-        ps.DotImgs[indF0].transform.DOScale(1.2f,0.2f);
+        ps.DotImgs[btnInd].transform.DOKill(true);
+        ps.DotImgs[btnInd].transform.DOScale(1.2f,0.2f);
 
                 AtmicAction act = new AtmicAction();
-        act.indF0 = indF0;
+        act.btnInd = btnInd;
 
         PushAction(act);
     }
 
-    public override void onButtonUp(int indF0)
+    public override void onButtonUp(int btnInd)
     {
-        base.onButtonUp(indF0);
+        base.onButtonUp(btnInd);
 
-        ps.autoRotatePaused[indF0] = false;
-        ps.DotImgs[indF0].transform.DOKill(true);
+        ps.autoRotatePaused[btnInd] = false;
+        ps.DotImgs[btnInd].transform.DOKill(true);
 
-        ps.DotImgs[indF0].transform.DOScale(1f,0.3f).SetEase(Ease.OutElastic);
+        ps.DotImgs[btnInd].transform.DOScale(1f,0.3f).SetEase(Ease.OutElastic);
     }
    
     

@@ -50,29 +50,29 @@ public class RotateDelay2 : LevelBase
         }
     }
 
-    public override void onButtonDown(int indF0)
+    public override void onButtonDown(int btnInd)
     {
-        base.onButtonDown(indF0);
+        base.onButtonDown(btnInd);
         // The dot is paused while its button is held and resumes on release.
-        ps.autoRotatePaused[indF0] = true ;
+        ps.autoRotatePaused[btnInd] = true ;
 
-        ps.DotImgs[indF0].transform.DOKill(true);
-        ps.DotImgs[indF0].transform.DOScale(1.2f,0.2f);
+        ps.DotImgs[btnInd].transform.DOKill(true);
+        ps.DotImgs[btnInd].transform.DOScale(1.2f,0.2f);
 
                 AtmicAction act = new AtmicAction();
-        act.indF0 = indF0;
+        act.btnInd = btnInd;
 
         PushAction(act);
     }
 
-    public override void onButtonUp(int indF0)
+    public override void onButtonUp(int btnInd)
     {
-        base.onButtonUp(indF0);
+        base.onButtonUp(btnInd);
 
-        ps.autoRotatePaused[indF0] = false;
-        ps.DotImgs[indF0].transform.DOKill(true);
+        ps.autoRotatePaused[btnInd] = false;
+        ps.DotImgs[btnInd].transform.DOKill(true);
 
-        ps.DotImgs[indF0].transform.DOScale(1f,0.3f).SetEase(Ease.OutElastic);
+        ps.DotImgs[btnInd].transform.DOScale(1f,0.3f).SetEase(Ease.OutElastic);
     }
    
     

@@ -54,38 +54,38 @@ public class RotateDelay3 : LevelBase
         }
     }
 
-    public override void onButtonDown(int indF0)
+    public override void onButtonDown(int btnInd)
     {
-        base.onButtonDown(indF0);
+        base.onButtonDown(btnInd);
     }
 
-    public override void onButtonUp(int indF0)
+    public override void onButtonUp(int btnInd)
     {
-        base.onButtonUp(indF0);
+        base.onButtonUp(btnInd);
 
         AtmicAction act = new AtmicAction();
-        act.indF0 = indF0;
+        act.btnInd = btnInd;
 
         PushAction(act);
 
         // Every press cycles 1 to 2 to 4 and back to 1.
-        if (rotSpeeds[indF0]  == 1)
+        if (rotSpeeds[btnInd]  == 1)
         {
-            rotSpeeds[indF0] = 2;
+            rotSpeeds[btnInd] = 2;
         }
-        else if (rotSpeeds[indF0]  == 2)
+        else if (rotSpeeds[btnInd]  == 2)
         {
-            rotSpeeds[indF0] = 4;
+            rotSpeeds[btnInd] = 4;
         }
         else
         {
-            rotSpeeds[indF0] = 1;
+            rotSpeeds[btnInd] = 1;
         }
 
-        ps.DotImgs[indF0].transform.DOScale(1.2f,0.2f);
-        ps.DotImgs[indF0].transform.DOScale(1f,0.3f).SetEase(Ease.OutElastic).SetDelay(0.2f);
+        ps.DotImgs[btnInd].transform.DOScale(1.2f,0.2f);
+        ps.DotImgs[btnInd].transform.DOScale(1f,0.3f).SetEase(Ease.OutElastic).SetDelay(0.2f);
         // With speed step 4 the dot turns at 2, and a press after that drops it to 0.5.
-        ps.autoRotateSpeed[indF0] = rotSpeeds[indF0] * 0.5f;
+        ps.autoRotateSpeed[btnInd] = rotSpeeds[btnInd] * 0.5f;
     }
    
     

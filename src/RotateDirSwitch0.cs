@@ -25,12 +25,12 @@ public class RotateDirSwitch0 : LevelBase
         }
     }
 
-    public override void onButtonUp(int indF0)
+    public override void onButtonUp(int btnInd)
     {
-        base.onButtonUp(indF0);
+        base.onButtonUp(btnInd);
 
         // Each press reverses the direction of one dot, keeping its speed.
-        ps.autoRotateSpeed[indF0] = - ps.autoRotateSpeed[indF0];
+        ps.autoRotateSpeed[btnInd] = - ps.autoRotateSpeed[btnInd];
     }
 
     public override void prepareLevel()

@@ -61,28 +61,28 @@ public class RotateDot1 : LevelBase
         }
     }
 
-    public override void onButtonUp(int indF0)
+    public override void onButtonUp(int btnInd)
     {
-        base.onButtonUp(indF0);
+        base.onButtonUp(btnInd);
 
         AtmicAction act = new AtmicAction();
-        act.indF0 = indF0;
+        act.btnInd = btnInd;
 
         PushAction(act);
 
         // Buttons 0 and 2 change the centre dot in opposite directions, and button 1 turns the
         // cursor.
-        if (indF0 == 0)
+        if (btnInd == 0)
         {
             ps.switchCenter(false);
         }
 
-        if (indF0 == 1)
+        if (btnInd == 1)
         {
             ps.rotateCursor(true);
         }
 
-        if (indF0 == 2)
+        if (btnInd == 2)
         {
             ps.switchCenter(true);            
         }

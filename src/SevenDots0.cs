@@ -39,11 +39,11 @@ public class SevenDots0 : LevelBase
         svnDots.initDots(initValues,answerValues);
     }
 
-    public override void onButtonUp(int indF0)
+    public override void onButtonUp(int btnInd)
     {
         // The state is saved before PushAction, so undo can restore all seven dots.
         AtmicAction act = new AtmicAction();
-        act.indF0 = indF0;
+        act.btnInd = btnInd;
 
         // Seven dots are assumed here and when they are restored on undo.
         for (int idx = 0; idx < 7; idx++)
@@ -72,9 +72,9 @@ public class SevenDots0 : LevelBase
 
     protected override void ExecuteAction(AtmicAction act)
     {
-        int indF0 = act.indF0;
+        int btnInd = act.btnInd;
 
-        switch (indF0)
+        switch (btnInd)
         {
             case 0 : svnDots.move(true); break;
             // The middle button flips only dot 3, the centre of the seven.
@@ -92,7 +92,7 @@ public class SevenDots0 : LevelBase
 
     protected override void UnexecuteAction(AtmicAction act)
     {
-        int i = act.indF0;
+        int i = act.btnInd;
 
         for (int idx = 0; idx < 7; idx ++)
         {

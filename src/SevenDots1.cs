@@ -43,10 +43,10 @@ public class SevenDots1 : LevelBase
         svnDots.initDots(initValues,answerValues);
     }
 
-    public override void onButtonUp(int indF0)
+    public override void onButtonUp(int btnInd)
     {
         AtmicAction act = new AtmicAction();
-        act.indF0 = indF0;
+        act.btnInd = btnInd;
 
         for (int idx = 0; idx < 7; idx++)
         {
@@ -74,9 +74,9 @@ public class SevenDots1 : LevelBase
 
     protected override void ExecuteAction(AtmicAction act)
     {
-        int indF0 = act.indF0;
+        int btnInd = act.btnInd;
 
-        switch (indF0)
+        switch (btnInd)
         {
             case 0 : 
 
@@ -123,7 +123,7 @@ public class SevenDots1 : LevelBase
 
     protected override void UnexecuteAction(AtmicAction act)
     {
-        int i = act.indF0;
+        int i = act.btnInd;
 
         for (int idx = 0; idx < 7; idx ++)
         {

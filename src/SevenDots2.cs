@@ -40,10 +40,10 @@ public class SevenDots2 : LevelBase
         svnDots.initDots(initValues,answerValues);
     }
 
-    public override void onButtonUp(int indF0)
+    public override void onButtonUp(int btnInd)
     {
         AtmicAction act = new AtmicAction();
-        act.indF0 = indF0;
+        act.btnInd = btnInd;
 
         for (int idx = 0; idx < 7; idx++)
         {
@@ -68,9 +68,9 @@ public class SevenDots2 : LevelBase
 
     protected override void ExecuteAction(AtmicAction act)
     {
-        int indF0 = act.indF0;
+        int btnInd = act.btnInd;
 
-        switch (indF0)
+        switch (btnInd)
         {
             case 0 : svnDots.move(true); break;
             // The middle button reverses the row and moves no dot.
@@ -89,7 +89,7 @@ public class SevenDots2 : LevelBase
 
     protected override void UnexecuteAction(AtmicAction act)
     {
-        int i = act.indF0;
+        int i = act.btnInd;
 
         for (int idx = 0; idx < 7; idx ++)
         {

@@ -13,7 +13,7 @@ public class ShortLine1 : LevelBase
         base.prepareLevel();
         setOffAll();
 
-        //Get a reference to Lineholder script
+        //Get a reference to ShortLineScript
         ss = dynamicContent.GetComponent<ShortLineScript>();
         // Init runs before any AddLine, AddDot or AddNode call so the board is set up before
         // content is placed.
@@ -42,24 +42,24 @@ public class ShortLine1 : LevelBase
     /// <summary>
     /// Buttons 0, 1 and 2 map to shift left, start moving and shift right in ExecuteAction.
     /// </summary>
-    public override void onButtonUp(int indF0)
+    public override void onButtonUp(int btnInd)
     {
-        base.onButtonUp(indF0);
+        base.onButtonUp(btnInd);
         AtmicAction a = new AtmicAction();
-        a.indF0 = indF0;
+        a.btnInd = btnInd;
         PushAction(a);
     }
 
     protected override void ExecuteAction(AtmicAction act)
     {
-        int indF0 = act.indF0;
+        int btnInd = act.btnInd;
         // Snapshot of all values is taken before the move, so undo restores the exact prior state.
         act.inctors.Clear();
         act.inctors.AddRange(ss.getValues());
         act.bools.Clear();
         foreach (var n in ss.nodes) act.bools.Add(n.toUp);
         // An index outside 0 to 2 changes nothing but still leaves a snapshot on the undo stack.
-        switch (indF0)
+        switch (btnInd)
         {
 
             case 0:
@@ -79,8 +79,8 @@ public class ShortLine1 : LevelBase
     }
     protected override void UnexecuteAction(AtmicAction act)
     {
-        int indF0 = act.indF0;
-        // Undo only restores the snapshot; indF0 plays no part in it.
+        int btnInd = act.btnInd;
+        // Undo only restores the snapshot; btnInd plays no part in it.
         ss.setValues(act.inctors.ToArray());
         for (int i = 0; i < act.bools.Count; i++)
             if (ss.nodes[i].toUp != act.bools[i]) ss.nodes[i].flip();

@@ -13,7 +13,7 @@ public class ShortLine2 : LevelBase
         base.prepareLevel();
         setOffAll();
 
-        //Get a reference to Lineholder script
+        //Get a reference to ShortLineScript
         ss = dynamicContent.GetComponent<ShortLineScript>();
         ss.Init(new Vector2(0, 0));
 
@@ -36,24 +36,24 @@ public class ShortLine2 : LevelBase
     }
 
 
-    public override void onButtonUp(int indF0)
+    public override void onButtonUp(int btnInd)
     {
-        base.onButtonUp(indF0);
+        base.onButtonUp(btnInd);
         AtmicAction a = new AtmicAction();
-        a.indF0 = indF0;
+        a.btnInd = btnInd;
         PushAction(a);
     }
 
     protected override void ExecuteAction(AtmicAction act)
     {
-        int indF0 = act.indF0;
+        int btnInd = act.btnInd;
         act.inctors.Clear();
         // State is captured before moving; UnexecuteAction restores it regardless of which button
         // was used.
         act.inctors.AddRange(ss.getValues());
         act.bools.Clear();
         foreach (var n in ss.nodes) act.bools.Add(n.toUp);
-        switch (indF0)
+        switch (btnInd)
         {
 
             case 0:
@@ -74,7 +74,7 @@ public class ShortLine2 : LevelBase
     }
     protected override void UnexecuteAction(AtmicAction act)
     {
-        int indF0 = act.indF0;
+        int btnInd = act.btnInd;
         // Setting the saved values back reverts the whole board in one step.
         ss.setValues(act.inctors.ToArray());
         for (int i = 0; i < act.bools.Count; i++)

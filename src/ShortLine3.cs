@@ -13,7 +13,7 @@ public class ShortLine3 : LevelBase
         base.prepareLevel();
         setOffAll();
 
-        //Get a reference to Lineholder script
+        //Get a reference to ShortLineScript
         ss = dynamicContent.GetComponent<ShortLineScript>();
         ss.Init(new Vector2(0, 1));
 
@@ -42,23 +42,23 @@ public class ShortLine3 : LevelBase
     }
 
 
-    public override void onButtonUp(int indF0)
+    public override void onButtonUp(int btnInd)
     {
-        base.onButtonUp(indF0);
+        base.onButtonUp(btnInd);
         AtmicAction a = new AtmicAction();
-        a.indF0 = indF0;
+        a.btnInd = btnInd;
         PushAction(a);
     }
 
     protected override void ExecuteAction(AtmicAction act)
     {
-        int indF0 = act.indF0;
+        int btnInd = act.btnInd;
         act.inctors.Clear();
         // The snapshot precedes the move so that undo returns to this board.
         act.inctors.AddRange(ss.getValues());
         act.bools.Clear();
         foreach (var n in ss.nodes) act.bools.Add(n.toUp);
-        switch (indF0)
+        switch (btnInd)
         {
 
             case 0:
@@ -80,7 +80,7 @@ public class ShortLine3 : LevelBase
     }
     protected override void UnexecuteAction(AtmicAction act)
     {
-        int indF0 = act.indF0;
+        int btnInd = act.btnInd;
         // Undo is a full state restore rather than an inverse move.
         ss.setValues(act.inctors.ToArray());
         for (int i = 0; i < act.bools.Count; i++)

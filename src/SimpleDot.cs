@@ -34,25 +34,25 @@ public class SimpleDot : MonoBehaviour
         tp_dot.gameObject.SetActive(false);
     }
 
-    public void FlipDot(int indF0)
+    public void FlipDot(int btnInd)
     {
-        dots[indF0].SetState(!dots[indF0].value,true);
+        dots[btnInd].SetState(!dots[btnInd].value,true);
     }
-    public void SetDot(int indF0,bool value)
+    public void SetDot(int btnInd,bool value)
     {
-        dots[indF0].SetState(value, true);
+        dots[btnInd].SetState(value, true);
     }
     /// <summary>
     /// The hint flag forces the animation to replay even when the value is unchanged.
     /// </summary>
-    public void SetDotWithHint(int indF0, bool value = true)
+    public void SetDotWithHint(int btnInd, bool value = true)
     {
-        dots[indF0].SetState(value, true,true);
+        dots[btnInd].SetState(value, true,true);
     }
 
-    public void SetSquare(int indF0)
+    public void SetSquare(int btnInd)
     {
-        dots[indF0].SetAsSquare();
+        dots[btnInd].SetAsSquare();
     }
 
     public void Dance()
@@ -72,8 +72,8 @@ public class SimpleDot : MonoBehaviour
         return true;
     }
 
-    public SimpleDotDot getDot(int indF0) 
+    public SimpleDotDot getDot(int btnInd) 
     {
-        return dots[indF0];
+        return dots[btnInd];
     }
 }

@@ -19,20 +19,20 @@ public class SimpleDot0 : LevelBase
 
     }
 
-    public override void onButtonUp(int indF0)
+    public override void onButtonUp(int btnInd)
     {
         AtmicAction a = new AtmicAction();
-        a.indF0 = indF0;
+        a.btnInd = btnInd;
         PushAction(a);
 
     }
 
     protected override void ExecuteAction(AtmicAction act)
     {
-        int indF0 = act.indF0;
+        int btnInd = act.btnInd;
         // The base state and the visible dot are flipped together so they stay in step.
-        flip(indF0);
-        simpleDot.FlipDot(indF0);
+        flip(btnInd);
+        simpleDot.FlipDot(btnInd);
         checkLevelComplete();
         if (levelCompleted) {
             simpleDot.Dance();
@@ -40,10 +40,10 @@ public class SimpleDot0 : LevelBase
     }
     protected override void UnexecuteAction(AtmicAction act)
     {
-        int indF0 = act.indF0;
+        int btnInd = act.btnInd;
         // Flipping the same index again reverses the action; no snapshot is needed.
-        flip(indF0);
-        simpleDot.FlipDot(indF0);
+        flip(btnInd);
+        simpleDot.FlipDot(btnInd);
     }
 
 }

@@ -26,17 +26,17 @@ public class Slides1 : LevelBase
 
     }
 
-    public override void onButtonUp(int indF0)
+    public override void onButtonUp(int btnInd)
     {
-        base.onButtonUp(indF0);
+        base.onButtonUp(btnInd);
         AtmicAction act = new AtmicAction();
-        act.indF0 = indF0;
+        act.btnInd = btnInd;
         PushAction(act);
     }
 
     protected override void ExecuteAction(AtmicAction act)
     {
-        int indF0 = act.indF0;
+        int btnInd = act.btnInd;
 
         // Copy both rows before the move runs; undo writes these copies back, so taking them after
         // Roll or Swap would restore the already changed state.
@@ -45,7 +45,7 @@ public class Slides1 : LevelBase
 
         // Buttons 0 and 2 roll in opposite directions and button 1 swaps at 2; any other index
         // changes nothing but still leaves an undo step.
-        switch (indF0)
+        switch (btnInd)
         {
 
             case 0 :

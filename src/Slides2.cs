@@ -27,17 +27,17 @@ public class Slides2 : LevelBase
 
     }
 
-    public override void onButtonUp(int indF0)
+    public override void onButtonUp(int btnInd)
     {
-        base.onButtonUp(indF0);
+        base.onButtonUp(btnInd);
         AtmicAction act = new AtmicAction();
-        act.indF0 = indF0;
+        act.btnInd = btnInd;
         PushAction(act);
     }
 
     protected override void ExecuteAction(AtmicAction act)
     {
-        int indF0 = act.indF0;
+        int btnInd = act.btnInd;
 
         // Both rows are copied before the move, because undo writes these copies back and a copy
         // taken after Roll or Swap would restore the changed state.
@@ -46,7 +46,7 @@ public class Slides2 : LevelBase
 
         // Buttons 0 and 2 roll opposite ways and button 1 swaps at 3 here; an unknown index
         // changes nothing but still records an undo step.
-        switch (indF0)
+        switch (btnInd)
         {
 
             case 0:

@@ -29,17 +29,17 @@ public class Slides3 : LevelBase
 
     }
 
-    public override void onButtonUp(int indF0)
+    public override void onButtonUp(int btnInd)
     {
-        base.onButtonUp(indF0);
+        base.onButtonUp(btnInd);
         AtmicAction act = new AtmicAction();
-        act.indF0 = indF0;
+        act.btnInd = btnInd;
         PushAction(act);
     }
 
     protected override void ExecuteAction(AtmicAction act)
     {
-        int indF0 = act.indF0;
+        int btnInd = act.btnInd;
 
         // Take both rows before the move; undo restores exactly these copies, so capturing them
         // after Roll or Swap would make the undo a no-op.
@@ -48,7 +48,7 @@ public class Slides3 : LevelBase
 
         // Buttons 0 and 2 roll opposite ways and button 1 swaps at 5 in this level; other indices
         // change nothing yet still leave an undo step.
-        switch (indF0)
+        switch (btnInd)
         {
 
             case 0:

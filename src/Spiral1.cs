@@ -24,17 +24,17 @@ public class Spiral1 : LevelBase
         ss.AddDot(0, -1);
         ss.AddDot(-1, -1);
     }
-    public override void onButtonUp(int indF0)
+    public override void onButtonUp(int btnInd)
     {
-        base.onButtonUp(indF0);
+        base.onButtonUp(btnInd);
         AtmicAction act = new AtmicAction();
-        act.indF0 = indF0;
+        act.btnInd = btnInd;
         PushAction(act);
     }
 
     protected override void ExecuteAction(AtmicAction act)
     {
-        int indF0 = act.indF0;
+        int btnInd = act.btnInd;
 
         // Take the dot positions before the move; undo hands them back whole to SetDotPoses, so
         // this must precede Move.
@@ -42,7 +42,7 @@ public class Spiral1 : LevelBase
 
         // Buttons 0 and 2 pass opposite unit steps (0,1) and (0,-1) to Move; button 1 follows the
         // spiral.
-        switch (indF0)
+        switch (btnInd)
         {
             case 0:
                 ss.Move(new Inctor2(0, 1));

@@ -22,17 +22,17 @@ public class Spiral2 : LevelBase
         ss.AddGoal(0, 2);
         ss.AddGoal(0, -2);
     }
-    public override void onButtonUp(int indF0)
+    public override void onButtonUp(int btnInd)
     {
-        base.onButtonUp(indF0);
+        base.onButtonUp(btnInd);
         AtmicAction act = new AtmicAction();
-        act.indF0 = indF0;
+        act.btnInd = btnInd;
         PushAction(act);
     }
 
     protected override void ExecuteAction(AtmicAction act)
     {
-        int indF0 = act.indF0;
+        int btnInd = act.btnInd;
 
         // Dot positions are taken before the move, since undo gives them back whole to
         // SetDotPoses.
@@ -40,7 +40,7 @@ public class Spiral2 : LevelBase
 
         // Buttons 0 and 2 pass the opposite unit steps (0,1) and (0,-1) to Move; button 1 moves
         // along the spiral.
-        switch (indF0)
+        switch (btnInd)
         {
             case 0:
                 ss.Move(new Inctor2(0, 1));
@@ -63,7 +63,7 @@ public class Spiral2 : LevelBase
     }
     protected override void UnexecuteAction(AtmicAction act)
     {
-        int indF0 = act.indF0;
+        int btnInd = act.btnInd;
 
         ss.SetDotPoses(act.inctors.ToArray());
     }

@@ -99,7 +99,7 @@ public class SpiralScript : MonoBehaviour
     private void addBetweenPos(Inctor2 a, Inctor2 b)
     {
         var dir = b - a;
-        dir.Immornalize();
+        dir.Normalize();
 
         // The step cap stops the loop if b is not on a straight line from a; one leg adds at most
         // 21 cells.

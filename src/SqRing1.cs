@@ -45,24 +45,24 @@ public class SqRing1 : LevelBase
         }
     }
 
-    public override void onButtonUp(int indF0)
+    public override void onButtonUp(int btnInd)
     {
-        base.onButtonUp(indF0);
+        base.onButtonUp(btnInd);
         AtmicAction act = new AtmicAction();
-        act.indF0 = indF0;
+        act.btnInd = btnInd;
         PushAction(act);
     }
 
     protected override void ExecuteAction(AtmicAction act)
     {
-        int indF0 = act.indF0;
+        int btnInd = act.btnInd;
 
         // Take every cell value before the move; undo writes each back by index through SetValue.
         act.ints.AddRange(ss.values);
 
         // Buttons 0 and 2 each make two swaps, pairs (1,8),(2,7) and (4,11),(5,10); button 1
         // rolls. Every case calls check so Update sees a fresh levelDone.
-        switch (indF0)
+        switch (btnInd)
         {
             case 0:
                 ss.Swap(1, 8);
@@ -92,7 +92,7 @@ public class SqRing1 : LevelBase
     /// <param name="act"></param>
     protected override void UnexecuteAction(AtmicAction act)
     {
-        int type = act.indF0;
+        int type = act.btnInd;
 
         //将刚才含义的act数据 还原到 script 内
         for (int i = 0; i < act.ints.Count; i++)

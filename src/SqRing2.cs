@@ -56,17 +56,17 @@ public class SqRing2 : LevelBase
         }
     }
 
-    public override void onButtonUp(int indF0)
+    public override void onButtonUp(int btnInd)
     {
-        base.onButtonUp(indF0);
+        base.onButtonUp(btnInd);
         AtmicAction act = new AtmicAction();
-        act.indF0 = indF0;
+        act.btnInd = btnInd;
         PushAction(act);
     }
 
     protected override void ExecuteAction(AtmicAction act)
     {
-        int indF0 = act.indF0;
+        int btnInd = act.btnInd;
 
         // Every cell value is copied before the move; undo writes each back by index through
         // SetValue.
@@ -74,7 +74,7 @@ public class SqRing2 : LevelBase
 
         // Buttons 0 and 2 each swap three pairs, (1,11),(2,10),(3,9) and (5,15),(6,14),(7,13);
         // button 1 rolls. check follows each move so Update can read levelDone.
-        switch (indF0)
+        switch (btnInd)
         {
             case 0:
                 ss.Swap(1, 11);
@@ -106,7 +106,7 @@ public class SqRing2 : LevelBase
     /// <param name="act"></param>
     protected override void UnexecuteAction(AtmicAction act)
     {
-        int type = act.indF0;
+        int type = act.btnInd;
 
         //将刚才含义的act数据 还原到 script 内
         for (int i = 0; i < act.ints.Count; i++)

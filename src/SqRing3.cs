@@ -57,24 +57,24 @@ public class SqRing3 : LevelBase
         }
     }
 
-    public override void onButtonUp(int indF0)
+    public override void onButtonUp(int btnInd)
     {
-        base.onButtonUp(indF0);
+        base.onButtonUp(btnInd);
         AtmicAction act = new AtmicAction();
-        act.indF0 = indF0;
+        act.btnInd = btnInd;
         PushAction(act);
     }
 
     protected override void ExecuteAction(AtmicAction act)
     {
-        int indF0 = act.indF0;
+        int btnInd = act.btnInd;
 
         // All cell values are copied before the move, and undo writes each back by index.
         act.ints.AddRange(ss.values);
 
         // Buttons 0 and 2 swap only the outer pairs (1,11),(3,9) and (5,15),(7,13), leaving 2,10
         // and 6,14 in place; check keeps levelDone current.
-        switch (indF0)
+        switch (btnInd)
         {
             case 0:
                 ss.Swap(1, 11);
@@ -104,7 +104,7 @@ public class SqRing3 : LevelBase
     /// <param name="act"></param>
     protected override void UnexecuteAction(AtmicAction act)
     {
-        int type = act.indF0;
+        int type = act.btnInd;
 
         //将刚才含义的act数据 还原到 script 内
         for (int i = 0; i < act.ints.Count; i++)

@@ -3,7 +3,7 @@ using DG.Tweening;
 
 public class StickArm : MonoBehaviour {
     public Sprite[] sps;
-    public Color[] colrs;
+    public Color[] colors;
     public SpriteRenderer sr_bar, sr_ring, sr_core;
     int colorInd;
 
@@ -14,19 +14,19 @@ public class StickArm : MonoBehaviour {
     public int curLen = 0;
 
     public void SetMainColor(int btnInd) {
-        // Any negative index falls back to colour 3, so colrs must hold at least four entries.
+        // Any negative index falls back to colour 3, so colors must hold at least four entries.
         if (btnInd <= -1) {
             btnInd = 3;
         }
         colorInd = btnInd;
-        sr_bar.color = colrs[btnInd];
-        sr_core.color = colrs[btnInd];
+        sr_bar.color = colors[btnInd];
+        sr_core.color = colors[btnInd];
         // A child arm's ring shows its parent's colour, so it is kept in step here.
         if (kid != null) kid.SetSubColor(colorInd);
     }
 
     public void SetSubColor(int btnInd) {
-        sr_ring.color = colrs[btnInd];
+        sr_ring.color = colors[btnInd];
     }
 
     public void AddArmAsChild(StickArm go) {
@@ -56,7 +56,7 @@ public class StickArm : MonoBehaviour {
         if (curRot >= 4) curRot -= 4;
         if (curRot < 0) curRot += 4;
     }
-    public void StrechTo(int unit, bool instant = true) {
+    public void StretchTo(int unit, bool instant = true) {
         curLen = unit;
         if (instant) {
             sr_bar.transform.localScale = new Vector3(1, unit, 1);

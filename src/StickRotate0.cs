@@ -9,7 +9,7 @@ public class StickRotate0 : LevelBase
     /// so undo restores them.
     /// </summary>
     int lastInd;
-    int lastLegth;
+    int lastLength;
 
     public override void prepareLevel()
     {
@@ -25,7 +25,7 @@ public class StickRotate0 : LevelBase
         ss.AddGoal(-2, 0);
         ss.AddGoal(1, -1);
         lastInd = 0;
-        lastLegth = 0;
+        lastLength = 0;
     }
 
     // Update is called once per frame
@@ -42,17 +42,17 @@ public class StickRotate0 : LevelBase
         }
     }
 
-    public override void onButtonUp(int indF0)
+    public override void onButtonUp(int btnInd)
     {
-        base.onButtonUp(indF0);
+        base.onButtonUp(btnInd);
         AtmicAction act = new AtmicAction();
-        act.indF0 = indF0;
+        act.btnInd = btnInd;
         PushAction(act);
     }
 
     protected override void ExecuteAction(AtmicAction act)
     {
-        int indF0 = act.indF0;
+        int btnInd = act.btnInd;
         int ind = 0;
         // Lengths and rotations of all arms are saved first; the size of ints also tells undo how
         // many arms existed before this move.
@@ -66,37 +66,37 @@ public class StickRotate0 : LevelBase
         }
         act.bools.AddRange(ss.goal_hit);
         act.intSp1 = lastInd;
-        act.intSp2 = lastLegth;
-        switch (indF0)
+        act.intSp2 = lastLength;
+        switch (btnInd)
         {
             case 0:
                 // Adding an arm turns the arm at ind - 1 and sets its length to 1; the new arm
                 // starts unrotated.
                 ind = ss.AddNewArm(0, StickRotateScript.IconSp.BLACK, 0);
                 ss.RotateByInd(ind - 1, true);
-                ss.StrechArm(ind - 1, 1);
+                ss.StretchArm(ind - 1, 1);
                 ss.arms[ind].curRot = 0;
                 ss.arms[ind].Rotate(0, false);
-                // Each add bumps lastInd and resets lastLegth to 1, so the next button 1 press
+                // Each add bumps lastInd and resets lastLength to 1, so the next button 1 press
                 // stretches arm lastInd to 2.
                 lastInd++;
-                lastLegth = 1;
+                lastLength = 1;
                 break;
 
             case 1:
                 // Each press grows arm lastInd by one: 1, 2, 3 and so on.
-                ss.StrechArm(lastInd, lastLegth + 1);
-                lastLegth = lastLegth + 1;
+                ss.StretchArm(lastInd, lastLength + 1);
+                lastLength = lastLength + 1;
                 break;
 
             case 2:
                 ind = ss.AddNewArm(0, StickRotateScript.IconSp.BLACK, 0);
                 ss.RotateByInd(ind - 1, false);
-                ss.StrechArm(ind - 1, 1);
+                ss.StretchArm(ind - 1, 1);
                 ss.arms[ind].curRot = 0;
                 ss.arms[ind].Rotate(0, false);
                 lastInd++;
-                lastLegth = 1;
+                lastLength = 1;
                 break;
             default: break;
         }
@@ -110,7 +110,7 @@ public class StickRotate0 : LevelBase
     {
         //将刚才含义的act数据 还原到 script 内
         lastInd = act.intSp1;
-        lastLegth = act.intSp2;
+        lastLength = act.intSp2;
         // Arms past the saved count were made by the undone move; i is stepped back because
         // RemoveAt shifts the remaining arms down.
         for (int i = act.ints.Count; i < ss.arms.Count; i++)
@@ -124,7 +124,7 @@ public class StickRotate0 : LevelBase
         for (int i = 0; i < (ss.arms.Count); i++)
         {
            
-            ss.arms[i].StrechTo(act.ints[i], true);
+            ss.arms[i].StretchTo(act.ints[i], true);
         }
         for (int i = 0; i < (ss.arms.Count); i++)
         {

@@ -36,17 +36,17 @@ public class StickRotate1 : LevelBase
         }
     }
 
-    public override void onButtonUp(int indF0)
+    public override void onButtonUp(int btnInd)
     {
-        base.onButtonUp(indF0);
+        base.onButtonUp(btnInd);
         AtmicAction act = new AtmicAction();
-        act.indF0 = indF0;
+        act.btnInd = btnInd;
         PushAction(act);
     }
 
     protected override void ExecuteAction(AtmicAction act)
     {
-        int indF0 = act.indF0;
+        int btnInd = act.btnInd;
 
         // Lengths and rotations are saved before the move; the size of ints gives undo the arm
         // count to trim back to.
@@ -61,7 +61,7 @@ public class StickRotate1 : LevelBase
         act.bools.AddRange(ss.goal_hit);
 
         // Each button turns one fixed arm: 0 turns arm 2, 1 turns arm 0, 2 turns arm 1.
-        switch (indF0)
+        switch (btnInd)
         {
             case 0:
                 ss.RotateByInd(2, true);
@@ -97,7 +97,7 @@ public class StickRotate1 : LevelBase
         for (int i = 0; i < (ss.arms.Count); i++)
         {
             
-            ss.arms[i].StrechTo(act.ints[i], true);
+            ss.arms[i].StretchTo(act.ints[i], true);
         }
         for (int i = 0; i < (ss.arms.Count); i++)
         {

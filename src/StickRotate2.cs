@@ -46,17 +46,17 @@ public class StickRotate2 : LevelBase
         }
     }
 
-    public override void onButtonUp(int indF0)
+    public override void onButtonUp(int btnInd)
     {
-        base.onButtonUp(indF0);
+        base.onButtonUp(btnInd);
         AtmicAction act = new AtmicAction();
-        act.indF0 = indF0;
+        act.btnInd = btnInd;
         PushAction(act);
     }
 
     protected override void ExecuteAction(AtmicAction act)
     {
-        int indF0 = act.indF0;
+        int btnInd = act.btnInd;
 
         for (int i = 0; i < (ss.arms.Count); i++)
         {
@@ -72,7 +72,7 @@ public class StickRotate2 : LevelBase
         act.boolsB.AddRange(islong);
         act.intSp1 = ind;
 
-        switch (indF0)
+        switch (btnInd)
         {
             case 0:
                 ss.RotateByInd(ind, true);
@@ -92,7 +92,7 @@ public class StickRotate2 : LevelBase
 
             case 2:
                 // Toggles length: a short arm goes to 2, a long one back to 1.
-                ss.StrechArm(ind, islong[ind] ? 1 : 2);
+                ss.StretchArm(ind, islong[ind] ? 1 : 2);
                 islong[ind] = !islong[ind];
                 break;
 
@@ -121,7 +121,7 @@ public class StickRotate2 : LevelBase
         for (int i = 0; i < (ss.arms.Count); i++)
         {
             
-            ss.arms[i].StrechTo(act.ints[i], true);
+            ss.arms[i].StretchTo(act.ints[i], true);
         }
         for (int i = 0; i < (ss.arms.Count); i++)
         {

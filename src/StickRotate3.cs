@@ -9,7 +9,7 @@ public class StickRotate3 : LevelBase {
     /// Index of the arm being lengthened by button 1, and its current length.
     /// </summary>
     int lastInd;
-    int lastLegth;
+    int lastLength;
 
     public override void prepareLevel() {
         base.prepareLevel();
@@ -26,7 +26,7 @@ public class StickRotate3 : LevelBase {
         ss.AddGoal(2, 1);
 
         lastInd = 0;
-        lastLegth = 0;
+        lastLength = 0;
 
         // Growth phase: buttons add or lengthen arms until three arms have been added, then they
         // rotate arms.
@@ -45,55 +45,55 @@ public class StickRotate3 : LevelBase {
             SetLevelComplete();
         }
     }
-    public override void onButtonUp(int indF0) {
-        base.onButtonUp(indF0);
+    public override void onButtonUp(int btnInd) {
+        base.onButtonUp(btnInd);
         AtmicAction act = new AtmicAction();
-        act.indF0 = indF0;
+        act.btnInd = btnInd;
         PushAction(act);
     }
 
     protected override void ExecuteAction(AtmicAction act) {
-        int indF0 = act.indF0;
+        int btnInd = act.btnInd;
         // Snapshot lengths, rotations (truncated to int), goal hits and phase state before
         // changing anything, for undo.
-        for (int f0 = 0; f0 < ss.arms.Count; f0++) {
-            act.ints.Add(ss.arms[f0].curLen);
+        for (int i = 0; i < ss.arms.Count; i++) {
+            act.ints.Add(ss.arms[i].curLen);
         }
-        for (int f0 = 0; f0 < ss.arms.Count; f0++) {
-            act.intsB.Add((int)ss.arms[f0].curRot);
+        for (int i = 0; i < ss.arms.Count; i++) {
+            act.intsB.Add((int)ss.arms[i].curRot);
         }
         act.bools.AddRange(ss.goal_hit);
 
         act.intSp1 = lastInd;
-        act.intSp2 = lastLegth;
+        act.intSp2 = lastLength;
         act.boolSp1 = grow;
         if (grow) {
-            switch (indF0) {
+            switch (btnInd) {
                 case 0:
                     var id = ss.AddNewArm(0, StickRotateScript.IconSp.BLACK,0);
                     // A new arm is appended. The previous arm is rotated and given length 1;
                     // buttons 0 and 2 differ only in the flag passed to RotateByInd.
                     ss.RotateByInd(id-1, true);
-                    ss.StrechArm(id - 1,1);
+                    ss.StretchArm(id - 1,1);
                     ss.arms[id].curRot = 0;
                     ss.arms[id].Rotate(0, false);
 
                     lastInd++;
-                    lastLegth = 1;
+                    lastLength = 1;
                     break;
                 case 1:
-                    ss.StrechArm(lastInd, lastLegth + 1);
-                    lastLegth++;
+                    ss.StretchArm(lastInd, lastLength + 1);
+                    lastLength++;
                     break;
                 case 2:
                     id = ss.AddNewArm(0, StickRotateScript.IconSp.BLACK, 0);
                     ss.RotateByInd(id - 1, false);
-                    ss.StrechArm(id - 1, 1);
+                    ss.StretchArm(id - 1, 1);
                     ss.arms[id].curRot = 0;
                     ss.arms[id].Rotate(0, false);
 
                     lastInd++;
-                    lastLegth = 1;
+                    lastLength = 1;
                     break;
             }
             // After the third added arm, growing stops. Nodes 1-3 get colours, button patterns are
@@ -109,7 +109,7 @@ public class StickRotate3 : LevelBase {
                 LevelManager.self.btns[2].SetPattern(null);
             }
         }else{
-            switch (indF0) {
+            switch (btnInd) {
                 case 0:
                     ss.RotateByInd(2, true);
                     break;
@@ -125,20 +125,20 @@ public class StickRotate3 : LevelBase {
 
     protected override void UnexecuteAction(AtmicAction act) {
         lastInd = act.intSp1;
-        lastLegth = act.intSp2;
+        lastLength = act.intSp2;
         grow = act.boolSp1;
 
-        // Destroys arms added after the snapshot. f0-- keeps the index on the element that shifted
+        // Destroys arms added after the snapshot. i-- keeps the index on the element that shifted
         // into place.
-        for (int f0 = act.ints.Count; f0 < ss.arms.Count; f0++) {
-            Destroy(ss.arms[f0].gameObject);
-            ss.arms.RemoveAt(f0);
-            f0--;
+        for (int i = act.ints.Count; i < ss.arms.Count; i++) {
+            Destroy(ss.arms[i].gameObject);
+            ss.arms.RemoveAt(i);
+            i--;
         }
 
         //restore arm length
-        for (int f0 = 0; f0 < ss.arms.Count; f0++) {
-            ss.arms[f0].StrechTo(act.ints[f0],true);
+        for (int i = 0; i < ss.arms.Count; i++) {
+            ss.arms[i].StretchTo(act.ints[i],true);
         }
 
         for (int f1 = 0; f1 < ss.arms.Count; f1++) {

@@ -53,7 +53,7 @@ public class StickRotateScript : MonoBehaviour
         arm.curRot = ((rot - parentRot) % 4 + 4) % 4;
         arm.transform.localRotation = Quaternion.Euler(0, 0, 90 * arm.curRot);
         arm.SetMainColor((int)icon);
-        arm.StrechTo(len);
+        arm.StretchTo(len);
         if (arms.Count > 0) arms[arms.Count - 1].AddArmAsChild(arm);
 
         arms.Add(arm);
@@ -78,9 +78,9 @@ public class StickRotateScript : MonoBehaviour
         arms[ind].Rotate(ccw ? 1 : -1, false);
     }
 
-    public void StrechArm(int ind, int len)
+    public void StretchArm(int ind, int len)
     {
-        arms[ind].StrechTo(len, false);
+        arms[ind].StretchTo(len, false);
     }
 
     public void SetNodeColor(int ind, IconSp icon)

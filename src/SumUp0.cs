@@ -29,18 +29,18 @@ public class SumUp0 : LevelBase {
         }
     }
 
-    public override void onButtonUp(int indF0) {
+    public override void onButtonUp(int btnInd) {
         AtmicAction act = new AtmicAction();
-        act.indF0 = indF0;
+        act.btnInd = btnInd;
         PushAction(act);
     }
 
     protected override void ExecuteAction(AtmicAction act) {
-        int indF0 = act.indF0;
+        int btnInd = act.btnInd;
         // Snapshot numbers and goal before subtracting, so undo restores both.
         act.ints.AddRange(btnNumbers);
         act.intSp1 = goalNum;
-        switch (indF0) {
+        switch (btnInd) {
             case 0:                
                 goalNum -= btnNumbers[0];
                 break;
@@ -59,13 +59,13 @@ public class SumUp0 : LevelBase {
             showRestartHint();
         }
         ss.setBigNum(goalNum);
-        ss.shake(indF0);
+        ss.shake(btnInd);
         ss.shakeBig();
         checkUp();
     }
 
     protected override void UnexecuteAction(AtmicAction act) {
-        int indF0 = act.indF0;
+        int btnInd = act.btnInd;
         btnNumbers = act.ints.ToArray();
         goalNum = act.intSp1;
         ss.setBigNum(goalNum);

@@ -30,18 +30,18 @@ public class SumUp1 : LevelBase {
         }
     }
 
-    public override void onButtonUp(int indF0) {
+    public override void onButtonUp(int btnInd) {
         AtmicAction act = new AtmicAction();
-        act.indF0 = indF0;
+        act.btnInd = btnInd;
         PushAction(act);
     }
 
     protected override void ExecuteAction(AtmicAction act) {
-        int indF0 = act.indF0;
+        int btnInd = act.btnInd;
         act.ints.AddRange(btnNumbers);
         act.intSp1 = goalNum;
 
-        switch (indF0) {
+        switch (btnInd) {
             case 0:
                 goalNum -= btnNumbers[0];
                 // The current value is subtracted first and then raised by one, so repeated
@@ -57,8 +57,8 @@ public class SumUp1 : LevelBase {
                 btnNumbers[2]++;
                 break;
         }
-        ss.setNum(indF0, btnNumbers[indF0]);
-        ss.shake(indF0);
+        ss.setNum(btnInd, btnNumbers[btnInd]);
+        ss.shake(btnInd);
 
         // Floor at -99, so the goal never drops below that.
         if (goalNum < -99) {
@@ -66,13 +66,13 @@ public class SumUp1 : LevelBase {
         }
 
         ss.setBigNum(goalNum);
-        ss.shake(indF0);
+        ss.shake(btnInd);
         ss.shakeBig();
         checkUp();
     }
 
     protected override void UnexecuteAction(AtmicAction act) {
-        int indF0 = act.indF0;
+        int btnInd = act.btnInd;
         // Undo must restore the grown button values as well as the goal.
         btnNumbers = act.ints.ToArray();
         goalNum = act.intSp1;

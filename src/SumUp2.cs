@@ -28,35 +28,35 @@ public class SumUp2 : LevelBase {
     }
 
     void allAdd(int value, int except) {
-        for (int f0 = 0; f0 < 3; f0++) {
-            if (f0 != except) {
-                btnNumbers[f0] += value;
+        for (int i = 0; i < 3; i++) {
+            if (i != except) {
+                btnNumbers[i] += value;
                 // Button values are capped at 99.
-                if (btnNumbers[f0] > 99) {
-                    btnNumbers[f0] = 99;
+                if (btnNumbers[i] > 99) {
+                    btnNumbers[i] = 99;
                 }
-                ss.setNum(f0, btnNumbers[f0]);
-                ss.shake(f0);
+                ss.setNum(i, btnNumbers[i]);
+                ss.shake(i);
             }
         }
     }
 
 
-    public override void onButtonUp(int indF0) {
+    public override void onButtonUp(int btnInd) {
         AtmicAction act = new AtmicAction();
-        act.indF0 = indF0;
+        act.btnInd = btnInd;
         PushAction(act);
     }
 
     protected override void ExecuteAction(AtmicAction act) {
-        int indF0 = act.indF0;
+        int btnInd = act.btnInd;
         act.ints.AddRange(btnNumbers);
         act.intSp1 = goalNum;
 
         // The goal loses the pressed value, and the other two gain that same value. Example from
         // 4,5,7 pressing button 0: goal 95, values 4,9,11.
-        goalNum -= btnNumbers[indF0];
-        allAdd(btnNumbers[indF0],indF0);
+        goalNum -= btnNumbers[btnInd];
+        allAdd(btnNumbers[btnInd],btnInd);
 
 
         if (goalNum < -99) {
@@ -64,13 +64,13 @@ public class SumUp2 : LevelBase {
         }
 
         ss.setBigNum(goalNum);
-        ss.shake(indF0);
+        ss.shake(btnInd);
         ss.shakeBig();
         checkUp();
     }
 
     protected override void UnexecuteAction(AtmicAction act) {
-        int indF0 = act.indF0;
+        int btnInd = act.btnInd;
         // Restores all three values, because one press changes two of them.
         btnNumbers = act.ints.ToArray();
         goalNum = act.intSp1;

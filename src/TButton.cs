@@ -3,7 +3,7 @@ using UnityEngine;
 using DG.Tweening;
 
 /// <summary>
-/// One of the three play buttons; indexF0 is the index passed to the level.
+/// One of the three play buttons; index is the index passed to the level.
 /// </summary>
 public class TButton : MonoBehaviour
 {
@@ -11,7 +11,7 @@ public class TButton : MonoBehaviour
     private Vector2 patternPosA = new Vector2(0, 0.18f);
     private Vector2 patternPosB = new Vector2(0, -0.1f);
 
-    public int indexF0;
+    public int index;
     public List<Sprite> bg_sps;
 
     public SpriteRenderer sr_bg;
@@ -98,7 +98,7 @@ public class TButton : MonoBehaviour
 		if(!LevelManager.self.playerControl)
 			return;
         SoundLib.self.playButton();
-        LevelManager.self.curLevelBase.onButtonDown(this.indexF0);
+        LevelManager.self.curLevelBase.onButtonDown(this.index);
 		this.isPressed=true;
 		this.RenderStatus();
 	}
@@ -106,7 +106,7 @@ public class TButton : MonoBehaviour
 	{
 		// Always releases visually, so a button pressed before input locked does not stay stuck.
 		if(LevelManager.self.playerControl)
-			LevelManager.self.curLevelBase.onButtonUp(this.indexF0);
+			LevelManager.self.curLevelBase.onButtonUp(this.index);
 		this.isPressed=false;
 		this.RenderStatus();
 	}

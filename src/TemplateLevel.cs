@@ -4,9 +4,9 @@ public class TemplateLevel : LevelBase {
         if (LevelManager.self.curLevelBase != this) return;
     }
 
-    public override void onButtonUp(int indF0) {
-        base.onButtonUp(indF0);
-        switch (indF0) {
+    public override void onButtonUp(int btnInd) {
+        base.onButtonUp(btnInd);
+        switch (btnInd) {
             case 0: break;
             case 1: break;
             case 2: break;

@@ -11,7 +11,7 @@ public class ThankYou : LevelBase {
     int[] answerSeqInt = { 0, 1, 2, 3, 4, -1, 5, 6, 7 };
 
     ThankYouScript ts;
-    int cursorPosF0;
+    int cursorPos;
 
     public const int TOTAL_NUM = 9;
 
@@ -22,51 +22,51 @@ public class ThankYou : LevelBase {
         setOff(2);
         ts = dynamicContent.GetComponent<ThankYouScript>();
         ts.init();
-        for (int f0 = 0; f0 < TOTAL_NUM; f0++) {
-            ts.initAdd(initSeqInt[f0]);
-            if (initSeqInt[f0] == -1) {
-                cursorPosF0 = f0;
+        for (int i = 0; i < TOTAL_NUM; i++) {
+            ts.initAdd(initSeqInt[i]);
+            if (initSeqInt[i] == -1) {
+                cursorPos = i;
             }
         }
         ts.repos();
     }
     bool checkValues() {
         // The empty slot must end at index 5, and every tile must be in order.
-        for (int f0=0; f0<ts.list_stat.Count; f0++) {
-            if (ts.list_stat[f0] != answerSeqInt[f0]) {
+        for (int i=0; i<ts.list_stat.Count; i++) {
+            if (ts.list_stat[i] != answerSeqInt[i]) {
                 return false;
             }
         }
         return true;
     }
 
-    public override void onButtonUp(int indF0) {
+    public override void onButtonUp(int btnInd) {
         AtmicAction act = new AtmicAction();
-        act.indF0 = indF0;
+        act.btnInd = btnInd;
         PushAction(act);
     }
 
     protected override void ExecuteAction(AtmicAction act) {
-        int indF0 = act.indF0;
+        int btnInd = act.btnInd;
         // Snapshot tiles and cursor before moving so UnexecuteAction can restore them exactly.
         act.ints.AddRange(ts.list_stat);
-        act.intSp1 = cursorPosF0;
-        switch (indF0) {
+        act.intSp1 = cursorPos;
+        switch (btnInd) {
             case 0: 
                 // At the left edge button 0 changes nothing, yet the action is still recorded for
                 // undo.
-                if (cursorPosF0>=1) {
-                    ts.swapPlace(cursorPosF0 - 1, cursorPosF0);
-                    cursorPosF0--;
+                if (cursorPos>=1) {
+                    ts.swapPlace(cursorPos - 1, cursorPos);
+                    cursorPos--;
                 }
                 break;
             case 1:
-                ts.doMirror(cursorPosF0,1);
+                ts.doMirror(cursorPos,1);
                 break;
             case 2:
-                if (cursorPosF0< ts.list_stat.Count - 1) {
-                    ts.swapPlace(cursorPosF0 + 1, cursorPosF0);
-                    cursorPosF0++;
+                if (cursorPos< ts.list_stat.Count - 1) {
+                    ts.swapPlace(cursorPos + 1, cursorPos);
+                    cursorPos++;
                 }
                 break;
         }
@@ -78,11 +78,11 @@ public class ThankYou : LevelBase {
     }
 
     protected override void UnexecuteAction(AtmicAction act) {
-        int indF0 = act.indF0;
-        for (int f0 = 0; f0 < act.ints.Count; f0++) {
-            ts.SetValue(f0, act.ints[f0]);
+        int btnInd = act.btnInd;
+        for (int i = 0; i < act.ints.Count; i++) {
+            ts.SetValue(i, act.ints[i]);
         }
-        cursorPosF0 = act.intSp1;
+        cursorPos = act.intSp1;
         ts.repos();
     }
 }

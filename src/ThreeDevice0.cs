@@ -59,12 +59,12 @@ public class ThreeDevice0 : LevelBase {
         ds.list_bar[0].autoCallback = null;
         ds.list_bar[0].setAutoMoving(0, 1.5f);
     }
-    public override void onButtonUp(int indF0) {
-        base.onButtonUp(indF0);
+    public override void onButtonUp(int btnInd) {
+        base.onButtonUp(btnInd);
         AtmicAction act = new AtmicAction();
-        act.indF0 = indF0;
+        act.btnInd = btnInd;
         PushAction(act);
-        switch (indF0) {
+        switch (btnInd) {
             case 0:
                 // Button 0 starts a fill only from an idle, empty bar. The target 105 is past the
                 // 100 needed to light.

@@ -62,19 +62,19 @@ public class ThreeDevice1 : LevelBase {
         ds.list_bar[2].setAutoMoving(0, 1.5f);
     }
 
-    public override void onButtonDown(int indF0) {
-        base.onButtonDown(indF0);
-        if (indF0==2) {
+    public override void onButtonDown(int btnInd) {
+        base.onButtonDown(btnInd);
+        if (btnInd==2) {
             light3Acc = 0;
         }
     }
 
-    public override void onButtonUp(int indF0) {
-        base.onButtonUp(indF0);
+    public override void onButtonUp(int btnInd) {
+        base.onButtonUp(btnInd);
         AtmicAction act = new AtmicAction();
-        act.indF0 = indF0;
+        act.btnInd = btnInd;
         PushAction(act);
-        switch (indF0) {
+        switch (btnInd) {
             case 0:
                 // Below 100 each press adds 20, so five presses from 0 reach 100; at 100 or more
                 // the bar slides back to 0.

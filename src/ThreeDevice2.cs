@@ -54,15 +54,15 @@ public class ThreeDevice2 : LevelBase {
             ds.Dance();
         }
     }
-    public override void onButtonDown(int indF0) {
-        base.onButtonDown(indF0);
+    public override void onButtonDown(int btnInd) {
+        base.onButtonDown(btnInd);
     }
-    public override void onButtonUp(int indF0) {
-        base.onButtonUp(indF0);
+    public override void onButtonUp(int btnInd) {
+        base.onButtonUp(btnInd);
         AtmicAction act = new AtmicAction();
-        act.indF0 = indF0;
+        act.btnInd = btnInd;
         PushAction(act);
-        switch (indF0) {
+        switch (btnInd) {
             case 0:
                 if (ds.list_bar[0].autoMoving) break;
                 if (ds.list_bar[0].value > 0) {

@@ -8,8 +8,8 @@ public class Tutorial1 : LevelBase {
         base.prepareLevel();
     }
 
-    public override void onButtonUp(int indF0) {
-        flip(indF0);
+    public override void onButtonUp(int btnInd) {
+        flip(btnInd);
         checkLevelComplete();
     }
 }

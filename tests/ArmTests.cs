@@ -97,8 +97,8 @@ public class ArmTests
         ss = p.Level.dynamicContent.GetComponent<StickRotateScript>();
         Presses(p, "1");
         p.Do("click undo");
-        Assert.Equal(ss.arms[0].colrs[1], ss.arms[0].sr_bar.color);
-        Assert.Equal(ss.arms[1].colrs[3], ss.arms[1].sr_bar.color);
+        Assert.Equal(ss.arms[0].colors[1], ss.arms[0].sr_bar.color);
+        Assert.Equal(ss.arms[1].colors[3], ss.arms[1].sr_bar.color);
     }
 
     [Fact]

@@ -19,16 +19,16 @@ public class DyeTests
         // A fourth switch is refused: no dye, the cursor stays, yet the press is a step.
         Presses(p, "0");
         int[] w, b;
-        dds.get_dotValue(out w, out b);
+        dds.getDotValue(out w, out b);
         Assert.Equal(new[] { 0, 1, 2, 1 }, b.Take(4));
-        Assert.Equal(3, dds.cursorF0);
+        Assert.Equal(3, dds.cursor);
         Assert.Contains("steps 03", p.Do("click undo"));
-        Assert.Equal(3, dds.cursorF0);
+        Assert.Equal(3, dds.cursor);
         Assert.Contains("lights ... | steps 02", p.Do("click undo"));
-        dds.get_dotValue(out w, out b);
+        dds.getDotValue(out w, out b);
         Assert.Equal(new[] { 0, 1, 1 }, b.Take(3));
         Assert.Equal(new[] { 0, 1, -1 }, dds.GetHintUnits());
-        Assert.Equal(2, dds.cursorF0);
+        Assert.Equal(2, dds.cursor);
         Assert.Equal(2, dds.switch_used);
         Assert.True(dds.list_ringUnits[2].sr_sel.enabled && !dds.list_ringUnits[3].sr_sel.enabled);
 
@@ -36,7 +36,7 @@ public class DyeTests
         p.Load("DyeDotSimple0");
         dds = p.Level.dynamicContent.GetComponent<DyeDotScript>();
         Presses(p, "111111111111");
-        Assert.Equal(0, dds.cursorF0);
+        Assert.Equal(0, dds.cursor);
         Assert.False(p.Level.levelCompleted);
         Presses(p, "1111000");
         Assert.False(p.Level.levelCompleted);
@@ -46,7 +46,7 @@ public class DyeTests
 
     static int[] Types(DotTowerScript ds, int t)
     {
-        return ds.list_tower[t].dots.Select(d => d.typeF0).ToArray();
+        return ds.list_tower[t].dots.Select(d => d.type).ToArray();
     }
 
     [Fact]
