@@ -76,8 +76,6 @@ public class DyeDot1 : LevelBase
 	}
 
 	protected override void UnexecuteAction(AtmicAction act){
-		int btnInd = act.btnInd;
-
 		
 		dds.switch_lastType = act.selectedInd;
 		dds.switch_used = act.intSp1;

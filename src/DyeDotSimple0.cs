@@ -71,8 +71,6 @@ public class DyeDotSimple0 : LevelBase
 	}
 
 	protected override void UnexecuteAction(AtmicAction act){
-		int btnInd = act.btnInd;
-
 		
 		dds.switch_lastType = act.selectedInd;
 		dds.switch_used = act.intSp1;

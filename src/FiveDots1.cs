@@ -68,8 +68,6 @@ public class FiveDots1 : LevelBase
 	}
 
 	protected override void UnexecuteAction(AtmicAction act){
-		int btnInd = act.btnInd;
-
 		for(int i = 0; i < simpleDot.dots.Count; i++){
             simpleDot.dots[i].SetState(act.bools[i]);    
         }

@@ -75,11 +75,9 @@ public class FiveDots2 : LevelBase
 	}
 
 	/// <summary>
-	/// Undo restores all five saved values; btnInd is not needed.
+	/// Undo restores all five saved values; the pressed button is not needed.
 	/// </summary>
 	protected override void UnexecuteAction(AtmicAction act){
-		int btnInd = act.btnInd;
-
 		for(int i = 0; i < 5; i++){
             simpleDot.getDot(i).SetState(act.bools[i]);    
         }

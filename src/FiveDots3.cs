@@ -67,8 +67,6 @@ public class FiveDots3 : LevelBase
 	}
 
 	protected override void UnexecuteAction(AtmicAction act){
-		int btnInd = act.btnInd;
-
 		for(int i = 0; i < 5; i++){
             simpleDot.getDot(i).SetState(act.bools[i]);    
         }

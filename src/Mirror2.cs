@@ -120,8 +120,6 @@ public class Mirror2 : LevelBase
 	}
 
 	protected override void UnexecuteAction(AtmicAction act){
-		int btnInd = act.btnInd;
-
 		for(int i = 0; i < ms.list_stat.Count; i++){
             ms.SetValue(i, act.ints[i]);    
         }

@@ -71,6 +71,5 @@ public class Necklace1 : LevelBase {
 	}
 
 	protected override void UnexecuteAction(AtmicAction act) {
-		int btnInd = act.btnInd;
 	}
 }

@@ -53,7 +53,6 @@ public class NineDots1 : LevelBase {
 	}
 
 	protected override void UnexecuteAction(AtmicAction act) {
-		int btnInd = act.btnInd;
 		for(int i=0;i<nd.dots.Count;i++) {
 			// Restores by flat index, in the same order the values were saved.
 			nd.SetDot(i,act.bools[i]);

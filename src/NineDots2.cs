@@ -52,8 +52,6 @@ public class NineDots2 : LevelBase {
 	}
 
 	protected override void UnexecuteAction(AtmicAction act) {
-		int btnInd = act.btnInd;
-
 		for(int i=0;i<nd.dots.Count;i++) {
 			nd.SetDot(i,act.bools[i]);
 		}

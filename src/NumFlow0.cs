@@ -107,8 +107,6 @@ public class NumFlow0 : LevelBase {
 	}
 
 	protected override void UnexecuteAction(AtmicAction act) {
-		int btnInd = act.btnInd;
-
 		for(int i=0;i<btnNumbers.Length;i++) {
 			// Labels are rewritten from the restored values without a flow animation.
 			btnNumbers [i] = act.ints[i];

@@ -69,7 +69,6 @@ public class NumZero0 : LevelBase {
 	}
 
 	protected override void UnexecuteAction(AtmicAction act) {
-		int btnInd = act.btnInd;
 		for(int i=0;i<btnNumbers.Length;i++) {
 			// Undo restores the digits and sets each light again from its digit.
 			btnNumbers[i] = act.ints[i];

@@ -86,7 +86,6 @@ public class NumZero1 : LevelBase {
 	}
 
 	protected override void UnexecuteAction(AtmicAction act) {
-		int btnInd = act.btnInd;
 		for(int i=0;i<btnNumbers.Length;i++) {
 			btnNumbers[i] = act.ints[i];
 			checkUp(i);

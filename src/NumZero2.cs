@@ -93,7 +93,6 @@ public class NumZero2 : LevelBase {
 	}
 
 	protected override void UnexecuteAction(AtmicAction act) {
-		int btnInd = act.btnInd;
 		for(int i=0;i<btnNumbers.Length;i++) {
 			btnNumbers[i] = act.ints[i];
 			ss.setNum(i,btnNumbers[i]);

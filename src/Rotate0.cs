@@ -88,8 +88,6 @@ public class Rotate0 : LevelBase
 
     protected override void UnexecuteAction(AtmicAction act)
     {
-        int i = act.btnInd;
-
         values.Clear();
         values.AddRange(act.ints.ToArray());
 

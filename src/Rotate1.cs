@@ -117,8 +117,6 @@ public class Rotate1 : LevelBase
 
     protected override void UnexecuteAction(AtmicAction act)
     {
-        int i = act.btnInd;
-
         values.Clear();
         values.AddRange(act.ints.ToArray());
 

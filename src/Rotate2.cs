@@ -168,8 +168,6 @@ public class Rotate2 : LevelBase
 
     protected override void UnexecuteAction(AtmicAction act)
     {
-        int i = act.btnInd;
-
         values.Clear();
         values.AddRange(act.ints.ToArray());
 

@@ -92,8 +92,6 @@ public class SevenDots0 : LevelBase
 
     protected override void UnexecuteAction(AtmicAction act)
     {
-        int i = act.btnInd;
-
         for (int idx = 0; idx < 7; idx ++)
         {
             // Both the data and the shown dot are reset, so the two always agree.

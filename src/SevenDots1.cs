@@ -123,8 +123,6 @@ public class SevenDots1 : LevelBase
 
     protected override void UnexecuteAction(AtmicAction act)
     {
-        int i = act.btnInd;
-
         for (int idx = 0; idx < 7; idx ++)
         {
             svnDots.values[idx] = act.bools[idx];

@@ -89,8 +89,6 @@ public class SevenDots2 : LevelBase
 
     protected override void UnexecuteAction(AtmicAction act)
     {
-        int i = act.btnInd;
-
         for (int idx = 0; idx < 7; idx ++)
         {
             // Both the data and the shown dot are reset, so the two always agree.

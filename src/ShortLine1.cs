@@ -79,8 +79,7 @@ public class ShortLine1 : LevelBase
     }
     protected override void UnexecuteAction(AtmicAction act)
     {
-        int btnInd = act.btnInd;
-        // Undo only restores the snapshot; btnInd plays no part in it.
+        // Undo only restores the snapshot; the pressed button plays no part in it.
         ss.setValues(act.inctors.ToArray());
         for (int i = 0; i < act.bools.Count; i++)
             if (ss.nodes[i].toUp != act.bools[i]) ss.nodes[i].flip();

@@ -74,7 +74,6 @@ public class ShortLine2 : LevelBase
     }
     protected override void UnexecuteAction(AtmicAction act)
     {
-        int btnInd = act.btnInd;
         // Setting the saved values back reverts the whole board in one step.
         ss.setValues(act.inctors.ToArray());
         for (int i = 0; i < act.bools.Count; i++)

@@ -80,7 +80,6 @@ public class ShortLine3 : LevelBase
     }
     protected override void UnexecuteAction(AtmicAction act)
     {
-        int btnInd = act.btnInd;
         // Undo is a full state restore rather than an inverse move.
         ss.setValues(act.inctors.ToArray());
         for (int i = 0; i < act.bools.Count; i++)

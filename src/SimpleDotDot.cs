@@ -45,8 +45,8 @@ public class SimpleDotDot : MonoBehaviour
 
     public void Dance()
     {
-        var tw_s = transform.DOScale(0.5f, 0.3f).SetDelay(0.3f);
-        var tw_s1 = transform.DOScale(1, 1.5f).SetEase(Ease.OutElastic).SetDelay(0.3f+0.3f);
+        transform.DOScale(0.5f, 0.3f).SetDelay(0.3f);
+        transform.DOScale(1, 1.5f).SetEase(Ease.OutElastic).SetDelay(0.3f+0.3f);
 
     }
     /// <summary>

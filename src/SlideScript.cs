@@ -231,17 +231,15 @@ public class SlideScript : MonoBehaviour
 
     public void Dance()
     {
-        foreach (var m_o in list_L)
+        foreach (var mult in list_L)
         {
-            var t = m_o as Component;
-            var tw_s = t.transform.DOScaleX(0.5f, 0.3f).SetDelay(0.3f);
-            var tw_s1 = t.transform.DOScaleX(1, 1.5f).SetEase(Ease.OutElastic).SetDelay(0.3f + 0.3f);
+            mult.transform.DOScaleX(0.5f, 0.3f).SetDelay(0.3f);
+            mult.transform.DOScaleX(1, 1.5f).SetEase(Ease.OutElastic).SetDelay(0.3f + 0.3f);
         }
-        foreach (var m_o in list_R)
+        foreach (var mult in list_R)
         {
-            var t = m_o as Component;
-            var tw_s = t.transform.DOScaleX(-0.5f, 0.3f).SetDelay(0.3f);
-            var tw_s1 = t.transform.DOScaleX(-1, 1.5f).SetEase(Ease.OutElastic).SetDelay(0.3f + 0.3f);
+            mult.transform.DOScaleX(-0.5f, 0.3f).SetDelay(0.3f);
+            mult.transform.DOScaleX(-1, 1.5f).SetEase(Ease.OutElastic).SetDelay(0.3f + 0.3f);
         }
 
     }

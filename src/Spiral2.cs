@@ -63,8 +63,6 @@ public class Spiral2 : LevelBase
     }
     protected override void UnexecuteAction(AtmicAction act)
     {
-        int btnInd = act.btnInd;
-
         ss.SetDotPoses(act.inctors.ToArray());
     }
 

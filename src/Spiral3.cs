@@ -63,8 +63,6 @@ public class Spiral3 : LevelBase
     }
     protected override void UnexecuteAction(AtmicAction act)
     {
-        int btnInd = act.btnInd;
-
         ss.SetDotPoses(act.inctors.ToArray());
     }
 

@@ -106,8 +106,6 @@ public class SqRing2 : LevelBase
     /// <param name="act"></param>
     protected override void UnexecuteAction(AtmicAction act)
     {
-        int type = act.btnInd;
-
         //将刚才含义的act数据 还原到 script 内
         for (int i = 0; i < act.ints.Count; i++)
         {

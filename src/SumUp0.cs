@@ -65,7 +65,6 @@ public class SumUp0 : LevelBase {
     }
 
     protected override void UnexecuteAction(AtmicAction act) {
-        int btnInd = act.btnInd;
         btnNumbers = act.ints.ToArray();
         goalNum = act.intSp1;
         ss.setBigNum(goalNum);

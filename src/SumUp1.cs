@@ -72,7 +72,6 @@ public class SumUp1 : LevelBase {
     }
 
     protected override void UnexecuteAction(AtmicAction act) {
-        int btnInd = act.btnInd;
         // Undo must restore the grown button values as well as the goal.
         btnNumbers = act.ints.ToArray();
         goalNum = act.intSp1;

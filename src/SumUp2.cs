@@ -70,7 +70,6 @@ public class SumUp2 : LevelBase {
     }
 
     protected override void UnexecuteAction(AtmicAction act) {
-        int btnInd = act.btnInd;
         // Restores all three values, because one press changes two of them.
         btnNumbers = act.ints.ToArray();
         goalNum = act.intSp1;

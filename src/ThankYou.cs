@@ -78,7 +78,6 @@ public class ThankYou : LevelBase {
     }
 
     protected override void UnexecuteAction(AtmicAction act) {
-        int btnInd = act.btnInd;
         for (int i = 0; i < act.ints.Count; i++) {
             ts.SetValue(i, act.ints[i]);
         }
