@@ -21,7 +21,7 @@ public class LittleStreamReader
 	/// </summary>
 	public bool Read(out bool value)
 	{
-		if ((long)this.insideBytes.Length < (long)(this.cursor + 1))
+		if (this.insideBytes.Length < this.cursor + 1)
 		{
 			value = false;
 			return false;
@@ -33,7 +33,7 @@ public class LittleStreamReader
 
 	public bool Read(out int value)
 	{
-		if ((long)this.insideBytes.Length < (long)(this.cursor + 4))
+		if (this.insideBytes.Length < this.cursor + 4)
 		{
 			value = 0;
 			return false;
@@ -45,7 +45,7 @@ public class LittleStreamReader
 
 	public bool Read(out float value)
 	{
-		if ((long)this.insideBytes.Length < (long)(this.cursor + 4))
+		if (this.insideBytes.Length < this.cursor + 4)
 		{
 			value = 0f;
 			return false;
@@ -58,7 +58,7 @@ public class LittleStreamReader
 	public bool Read(out string value)
 	{
 		string text = "";
-		if ((long)this.insideBytes.Length < (long)(this.cursor + 4))
+		if (this.insideBytes.Length < this.cursor + 4)
 		{
 			value = "";
 			return false;
@@ -67,7 +67,7 @@ public class LittleStreamReader
 		// Cursor moves past the length even if the string body then fails the check.
 		this.cursor += 4;
 		// Checks that the body of num units, 2 bytes each, fits before reading.
-		if ((float)this.insideBytes.Length < (float)this.cursor + (float)num * 2f)
+		if (this.insideBytes.Length < this.cursor + num * 2f)
 		{
 			value = "";
 			return false;

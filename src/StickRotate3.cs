@@ -60,7 +60,7 @@ public class StickRotate3 : LevelBase {
             act.ints.Add(ss.arms[i].curLen);
         }
         for (int i = 0; i < ss.arms.Count; i++) {
-            act.intsB.Add((int)ss.arms[i].curRot);
+            act.intsB.Add(ss.arms[i].curRot);
         }
         act.bools.AddRange(ss.goal_hit);
 
