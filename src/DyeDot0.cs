@@ -21,7 +21,7 @@ public class DyeDot0 : LevelBase
 
 		dds = dynamicContent.GetComponent<DyeDotScript>();
 		dds.init_ring();
-		dds.init_hints(3);
+		dds.init_hints(totalSwitchCounts);
 		dds.setTotalSwitch(totalSwitchCounts);
 
 		//init ring stuff

@@ -26,9 +26,9 @@ public class RotateDot0 : LevelBase
         ps.addDot(-1,0);
 
         // Draws the 7 by 7 background, from -3 to 3 on both axes.
-        for (int x = -3;x <= 3;x++)
+        for (int x = -RotateDotScript.SIZE;x <= RotateDotScript.SIZE;x++)
         {
-            for (int y = -3;y <= 3;y++)
+            for (int y = -RotateDotScript.SIZE;y <= RotateDotScript.SIZE;y++)
             {
                 ps.addTinyDot(x,y);
             }

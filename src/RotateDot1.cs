@@ -24,9 +24,9 @@ public class RotateDot1 : LevelBase
         ps.addDot(1,0);
         ps.addDot(-1,0);
 
-        for (int x = -3;x <= 3;x++)
+        for (int x = -RotateDotScript.SIZE;x <= RotateDotScript.SIZE;x++)
         {
-            for (int y = -3;y <= 3;y++)
+            for (int y = -RotateDotScript.SIZE;y <= RotateDotScript.SIZE;y++)
             {
                 ps.addTinyDot(x,y);
             }
