@@ -89,7 +89,7 @@ public static partial class Scene
 
         ui.panel_option = Obj("panel_option", t).AddComponent<UIPanelBase>();
         Btn("option_return", ui.panel_option.transform, ui.onBtn_option_return);
-        Btn("website", ui.panel_option.transform, ui.onBtn_gotoWebstie);
+        Btn("website", ui.panel_option.transform, ui.onBtn_gotoWebsite);
 
         ui.panel_note = Obj("panel_note", t).AddComponent<PanelNote>();
         ui.panel_note.txt_title = Txt("txt_title", ui.panel_note.transform);

@@ -230,7 +230,7 @@ public class UIStuff : MonoBehaviour
 
 
 
-	public void onBtn_gotoWebstie()
+	public void onBtn_gotoWebsite()
 	{
 		Application.OpenURL ("http://studio.example/3uttons");
 	}
