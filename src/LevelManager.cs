@@ -12,7 +12,7 @@ public class LevelManager : MonoBehaviour
 {
 
 
-    private Vector2[] btnPosX=new Vector2[3];
+    private Vector2[] btnPos=new Vector2[3];
 
 	public static LevelManager self;
 	public List<TButton> btns;
@@ -251,7 +251,7 @@ public class LevelManager : MonoBehaviour
     {
         for (int i = 0; i < 3; i++)
         {
-            btnPosX[i] = btns[i].transform.position;
+            btnPos[i] = btns[i].transform.position;
         }
     }
 
@@ -259,7 +259,7 @@ public class LevelManager : MonoBehaviour
     {
         for (int i = 0; i < 3; i++)
         {
-            btns[i].transform.position = (btnPosX[i] - new Vector2(0, 10));
+            btns[i].transform.position = (btnPos[i] - new Vector2(0, 10));
         }
     }
 
@@ -267,9 +267,9 @@ public class LevelManager : MonoBehaviour
     {
         for (int i = 0; i < 3; i++)
         {
-            btns[i].transform.position = (btnPosX[i] - new Vector2(0, 10));
+            btns[i].transform.position = (btnPos[i] - new Vector2(0, 10));
             // Each button rises 0.2 s after the previous: 0, 0.2 and 0.4 s.
-            btns[i].transform.DOMove(btnPosX[i], 1f).SetDelay(i * 0.2f);
+            btns[i].transform.DOMove(btnPos[i], 1f).SetDelay(i * 0.2f);
         }
     }
 

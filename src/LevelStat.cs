@@ -21,20 +21,20 @@ public class LevelStat
 	/// <summary>
 	/// Field order must match save; stops at the first failed read, leaving later fields unset.
 	/// </summary>
-	public bool load(LittleStreamReader lsw)
+	public bool load(LittleStreamReader lsr)
 	{
 		bool success=true;
 
-		success= lsw.Read(out name);
+		success= lsr.Read(out name);
 		if(!success) return success;
 
-		success= lsw.Read(out completed);
+		success= lsr.Read(out completed);
 		if(!success) return success;
 
-		success= lsw.Read(out star_got);
+		success= lsr.Read(out star_got);
 		if(!success) return success;
 
-		success=lsw.Read(out best_steps);
+		success=lsr.Read(out best_steps);
 		if(!success) return success;
 
 		return success;

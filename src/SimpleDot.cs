@@ -34,25 +34,25 @@ public class SimpleDot : MonoBehaviour
         tp_dot.gameObject.SetActive(false);
     }
 
-    public void FlipDot(int btnInd)
+    public void FlipDot(int ind)
     {
-        dots[btnInd].SetState(!dots[btnInd].value,true);
+        dots[ind].SetState(!dots[ind].value,true);
     }
-    public void SetDot(int btnInd,bool value)
+    public void SetDot(int ind,bool value)
     {
-        dots[btnInd].SetState(value, true);
+        dots[ind].SetState(value, true);
     }
     /// <summary>
     /// The hint flag forces the animation to replay even when the value is unchanged.
     /// </summary>
-    public void SetDotWithHint(int btnInd, bool value = true)
+    public void SetDotWithHint(int ind, bool value = true)
     {
-        dots[btnInd].SetState(value, true,true);
+        dots[ind].SetState(value, true,true);
     }
 
-    public void SetSquare(int btnInd)
+    public void SetSquare(int ind)
     {
-        dots[btnInd].SetAsSquare();
+        dots[ind].SetAsSquare();
     }
 
     public void Dance()
@@ -72,8 +72,8 @@ public class SimpleDot : MonoBehaviour
         return true;
     }
 
-    public SimpleDotDot getDot(int btnInd) 
+    public SimpleDotDot getDot(int ind) 
     {
-        return dots[btnInd];
+        return dots[ind];
     }
 }

@@ -202,14 +202,14 @@ public class SpiralScript : MonoBehaviour
     {
         for (int i = 0; i < dotList.Count; i++)
         {
-            var old_pos = dotPoses[i] + offset;
+            var new_pos = dotPoses[i] + offset;
             // The board spans -SIZE/2 to SIZE/2 with integer division, so SIZE 6 allows -3 to 3 on
             // each axis.
-            if (old_pos.x < -SIZE / 2 || old_pos.x > SIZE / 2)
+            if (new_pos.x < -SIZE / 2 || new_pos.x > SIZE / 2)
             {
                 return false;
             }
-            if (old_pos.y < -SIZE / 2 || old_pos.y > SIZE / 2)
+            if (new_pos.y < -SIZE / 2 || new_pos.y > SIZE / 2)
             {
                 return false;
             }
@@ -239,9 +239,9 @@ public class SpiralScript : MonoBehaviour
 
         for (int i = 0; i < dotList.Count; i++)
         {
-            var old_pos = dotPoses[i]+offset;
-            dotPoses[i] = old_pos;
-            dotList[i].transform.DOLocalMove(old_pos * CELL, 0.3f);
+            var new_pos = dotPoses[i]+offset;
+            dotPoses[i] = new_pos;
+            dotList[i].transform.DOLocalMove(new_pos * CELL, 0.3f);
         }
     }
 
