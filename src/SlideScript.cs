@@ -29,7 +29,7 @@ public class SlideScript : MonoBehaviour
     /// </summary>
     private Vector2 getPos(bool left,int ind)
     {
-        var pv = new Vector2((left ? -1 : 1) * posX_column, ind * 1f - totalY);
+        var pv = new Vector2((left ? -1 : 1) * posX_column, ind * cellY - totalY);
         if (swapPoses.Contains(ind))
             pv = pv + new Vector2(left?0.3f:-0.3f,0);
 
@@ -44,7 +44,7 @@ public class SlideScript : MonoBehaviour
 
         column_size = column_size_;
         // totalY is half the column height, used to centre row indices around 0.
-        totalY = 1 * (column_size - 1) * 0.5f;
+        totalY = cellY * (column_size - 1) * 0.5f;
         list_L = new List<MulSp>();
         list_R = new List<MulSp>();
         values_L = new bool[column_size];
@@ -95,7 +95,7 @@ public class SlideScript : MonoBehaviour
         var g = GameObject.Instantiate(tp_sign);
         g.SetActive(true);
         g.transform.SetParent(this.transform);
-        g.transform.localPosition = new Vector2(0, pos*1);
+        g.transform.localPosition = new Vector2(0, pos*cellY);
     }
 
     /// <summary>
