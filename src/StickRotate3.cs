@@ -54,7 +54,7 @@ public class StickRotate3 : LevelBase {
 
     protected override void ExecuteAction(AtmicAction act) {
         int btnInd = act.btnInd;
-        // Snapshot lengths, rotations (truncated to int), goal hits and phase state before
+        // Snapshot lengths, rotations, goal hits and phase state before
         // changing anything, for undo.
         for (int i = 0; i < ss.arms.Count; i++) {
             act.ints.Add(ss.arms[i].curLen);
